@@ -11,7 +11,7 @@ namespace ClassLibraryFileSplitter
 			this.strPath = strPath;
 			// If not extracted by CFileSplitter, get Name from Header of CutKiller
 			int posPoint = this.strPath.ToUpper().LastIndexOf(".001");
-			int iPos = this.strPath.LastIndexOf('\\');
+			int iPos = this.strPath.LastIndexOfAny(new char[] { '\\', '/' });
 			strRootName = this.strPath.Substring(iPos+1, posPoint-iPos-1);
 			this.strPath = this.strPath.Substring(0, iPos);
 			eSplitType = E_SplitType.GenericSplit;

@@ -145,7 +145,7 @@ namespace ClassLibraryFileSplitter
 				string strDirectory = strPath;
 
 				int iPosPoint = strPath.ToUpper().LastIndexOf(".001");
-				int iPosSlash = strPath.LastIndexOf('\\');
+				int iPosSlash = strPath.LastIndexOfAny(new char[] { '\\', '/' });
 				string strCutKillerName = strPath.Substring(iPosSlash+1, iPosPoint-iPosSlash-1);
 				strDirectory = strPath.Substring(0, iPosSlash);
 				// Contrôle le nom en gérant le fichier suivants

@@ -634,7 +634,7 @@ namespace ClassLibraryNNTP
             _strMsg = Response();
 
             // Valide la bonne réception de la commande
-            if (_strMsg.Substring(0, 3) == "482" || _strMsg.Substring(0, 3) == "502")
+            if (_strMsg.Substring(0, 3) == "481" || _strMsg.Substring(0, 3) == "482" || _strMsg.Substring(0, 3) == "502")
             {
                 throw (new CNntpException(_strMsg, Properties.Resources.TYPE_ERR_CMD));
             }

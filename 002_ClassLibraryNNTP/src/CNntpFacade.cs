@@ -15,7 +15,7 @@ namespace ClassLibraryNNTP{
 	/// </summary>
 	public class CNntpFacade{	
 		public enum ConnectStatus{
-			ConnectOk,
+			ConnectOk, Ok = ConnectOk,
 			ErrNoServerName,
 			ErrCmd,
 			OtherError,
@@ -37,6 +37,7 @@ namespace ClassLibraryNNTP{
 			ErrCmd,
 			ErrException,
 			ErrPostFailed,ErrPostNotPermitted,ErrPostSegmentNotFound,
+			Ok = CmdOk, OK = CmdOk, Error = ErrCmd, Exception = ErrException,
 		};
 		
 		

@@ -29,16 +29,18 @@ namespace ClassLibraryNNTP.NzbSearch
         }
 
         /// <summary>
-        /// Indexed by E_ServerUrl; the order must match the enum.
+        /// Indexed by E_ServerUrl; the order must match the enum. The program's config file
+        /// (appSettings "NzbSearchUrl", ending with '/') replaces the default address.
         /// </summary>
         protected static string[] tabServerUrl = {
-                                                     "https://www.binsearch.info/"
+                                                     System.Configuration.ConfigurationManager.AppSettings["NzbSearchUrl"] ?? "https://www.binsearch.info/"
                                                  };
 
         public enum E_GroupType : int
         {
             E_PopularGroups,
-            E_OtherGroups
+            E_OtherGroups,
+            E_BIN = E_PopularGroups, POP = E_PopularGroups, OTHER = E_OtherGroups
         }
 
         public enum E_SortBy : int
@@ -96,7 +98,8 @@ namespace ClassLibraryNNTP.NzbSearch
             E_NoError,
             E_NoResultFound,
             E_TagFormatException,
-            E_Exception
+            E_Exception,
+            NO_ERROR = E_NoError, NO_RESULT = E_NoResultFound, TAG_EXCEPTION = E_TagFormatException, EXCEPTION = E_Exception
         }
 
         public enum E_SearchType : int

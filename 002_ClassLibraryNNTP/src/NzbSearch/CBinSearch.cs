@@ -119,9 +119,9 @@ namespace ClassLibraryNNTP.NzbSearch
                 Stream receiveStream = response.GetResponseStream();
 
 
-                // A null desired name falls back to "<last query>.nzb". A desired name is used as
-                // given, so no extension is added here.
-                String strNzbFileName = ((strNzbDesiredName != null) ? strNzbDesiredName : ANzbSearch.strNzbSearchName + ".nzb");
+                // A null desired name falls back to "<last query>.nzb"; a desired name gets the
+                // ".nzb" extension too.
+                String strNzbFileName = ((strNzbDesiredName != null) ? strNzbDesiredName + ".nzb" : ANzbSearch.strNzbSearchName + ".nzb");
 
 				strNzbFileName = CSegmentDecoder.NormalizeFilename(strNzbFileName);
 				
@@ -177,7 +177,7 @@ namespace ClassLibraryNNTP.NzbSearch
         public override ArrayList getResults(String strSearch, E_AdvAge eAdvAge, E_NbResults eNbResults, E_GroupType eGroupType, int iPageNumber, ref bool bNextPage, ref E_Error eError)
         {
             String strBuffer = "";
-            String strUrl = tabServerUrl[(int)E_Server.BINSEARCH];
+            String strUrl = tabServerUrl[(int)E_ServerUrl.E_BinSearch];
             // An age of 0 means no limit, so adv_age is sent empty here, while the advanced search
             // sends "999".
             String strAdv = ((tabAdvAge[(int)eAdvAge] == 0) ? "" : tabAdvAge[(int)eAdvAge].ToString());
@@ -404,7 +404,7 @@ namespace ClassLibraryNNTP.NzbSearch
         public override ArrayList getAdvancedResults(String strSearch, String strSizeMin, String strSizeMax, String strSearchType, E_AdvAge eAdvAge, E_NbResults eNbResults, String strNewsgroup, int iSortBy, bool bShowCol, bool bShowPostsNfo, int iPageNumber, ref bool bNextPage, ref E_Error eError)
         {
             String strBuffer = "";
-            String strUrl = tabServerUrl[(int)E_Server.BINSEARCH];
+            String strUrl = tabServerUrl[(int)E_ServerUrl.E_BinSearch];
             // In the advanced query an unlimited age is sent as "999", whereas the simple query
             // leaves it empty.
             String strAdv = ((tabAdvAge[(int)eAdvAge] == 0) ? "999" : tabAdvAge[(int)eAdvAge].ToString());

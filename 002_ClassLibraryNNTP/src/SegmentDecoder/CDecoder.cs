@@ -307,10 +307,10 @@ namespace ClassLibraryNNTP.SegmentDecoder
                             var strBufTemp2 = strBufTemp.Split(" ".ToCharArray());
                             foreach (var str in strBufTemp2)
                             {
-                                if (str.StartsWith("pcrc32") || str.StartsWith("crc32"))
+                                if (str.StartsWith("pcrc32") || (str.StartsWith("crc32") && !strBufTemp.Contains(" pcrc32=")))
                                 {
-                                    // The CRC value is hex after '='. Both pcrc32 and crc32 are
-                                    // checked against the same running CRC begun at =ybegin.
+                                    // The CRC value is hex after '='. The running CRC begun at
+                                    // =ybegin is the part's: crc32 (whole file) counts only without pcrc32.
                                     Int64 crc1 = Convert.ToInt64(str.Remove(0, str.IndexOf('=') + 1), 16);
                                     Int64 crc2 = _crc.EndByteCRC();
                                     if (crc1 != crc2)

@@ -265,7 +265,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                     foreach (string strO in strT)
                                     {
                                         // On recherche les parametres crc32 et pcerc32
-                                        if (strO.StartsWith("pcrc32") || strO.StartsWith("crc32"))
+                                        if (strO.StartsWith("pcrc32") || (strO.StartsWith("crc32") && !strLine.Contains(" pcrc32=")))
                                         {
                                             // On prends le crc32 de l'encoder
                                             long nCRC32 = strO.StartsWith("pcrc32") ? System.Convert.ToInt64(strO.Remove(0, 7), 16) : System.Convert.ToInt64(strO.Remove(0, 6), 16);

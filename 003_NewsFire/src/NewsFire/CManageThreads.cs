@@ -10,7 +10,6 @@ using GlacialComponents.Controls;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 
-using NewsFire.NntpNzb;
 using NewsFire.Utils;
 using NewsFire.Data;
 using System.Data.SQLite;

@@ -133,8 +133,7 @@ namespace NewsFire
 				if (server.IsSsl)
 					oNntpFacade.SslConnect = true;
 
-				// C_TimerIntervalAutoImport is passed to Connect as its argument.
-				CNntpFacade.ConnectStatus eConnectStatus = oNntpFacade.Connect(C_TimerIntervalAutoImport);
+				CNntpFacade.ConnectStatus eConnectStatus = oNntpFacade.Connect(CCyveTiaConfigurationDB.getInstance().ConnectionTimeout);
 				try
 				{
 					// When the connection fails, the error is shown and the cached list is left as
@@ -158,7 +157,7 @@ namespace NewsFire
 								_tabStringGroups[i] = arrGroups[i].ToString();
 
 							labelPosterDlGroupsInfo.Text = _resourceManager.GetString("PosterSavingGroups");
-							_oManageDatabase.SaveGroups(_tabStringGroups);
+							_oManageDatabase.SaveGroups(_tabStringGroups, server.Id);
 							arrGroups.Clear();
 						}
 					}
@@ -992,6 +991,8 @@ namespace NewsFire
 			buttonPosterStopUpload.Enabled = true;
 			buttonPosterPauseUpload.Enabled = false;
 			buttonPosterPlayUpload.Enabled = true;
+			comboBoxPosterNbConnections.Enabled = true;
+			comboBoxPosterServer.Enabled = true;
 		}
 
 		//========================================================================================================================

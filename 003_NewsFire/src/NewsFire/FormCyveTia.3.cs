@@ -21,7 +21,6 @@ using GlacialComponents.Controls;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Diagnostics;
 using System.Data.SQLite;
-using NewsFire.Data.CacheSynchro;
 using System.Runtime.Remoting;
 
 namespace NewsFire
@@ -393,6 +392,7 @@ namespace NewsFire
             }
 
             LoadlistViewServers(E_LoadListServersType.All);
+            _oManagerThreads.StartNntpThreads(_bIsAppliPaused);
 
             timerNntpNzb.Enabled = true;
             timerGlacialTaskBtnReloadDel.Enabled = true;

@@ -8,12 +8,9 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ClassLibraryNNTP.NntpManagement;
 using ClassLibraryNNTP.NZBParser;
-using ClassLibraryNNTP.UUDecoder;
-using ClassLibraryNNTP.ByteMeasure;
+using ClassLibraryNNTP.Utils;
 using NewsFire.Utils;
-using ClassLibraryNNTP.Exceptions;
 using NewsFire.Data;
 using System.Timers;
 
@@ -170,6 +167,8 @@ namespace NewsFire
                 // Reloads the settings the dialog just saved; every later read in this method
                 // depends on it.
                 _oManageDatabase.GetAppConfiguration();
+                // Texts, folder/category menus and favourites follow the new settings.
+                ApplyLanguage();
 
                 // A limit of zero, or any newly changed positive limit, resets the slider to full
                 // speed so that the old fraction is never applied to a different base.

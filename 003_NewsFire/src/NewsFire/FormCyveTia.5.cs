@@ -11,9 +11,6 @@ using System.Resources;
 using System.Globalization;
 
 using NewsFire.Utils;
-using Niouze.Http;
-using Niouze.Utils;
-using Niouze.Properties;
 using NewsFire.Data;
 using ClassLibraryNNTP;
 using ClassLibraryNNTP.NZBParser;

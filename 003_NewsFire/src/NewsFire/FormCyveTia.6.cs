@@ -12,15 +12,10 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using ExtractNzbApp;
-using FileSplitterLib;
 using GlacialComponents.Controls;
-using HttpServer.FormProviders;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
-using NewsFire.Context;
 using NewsFire.Data;
-using NewsFire.Logs;
 using NewsFire.Utils;
 using SevenZip;
 using ZedGraph;
@@ -855,6 +850,46 @@ namespace NewsFire
                 }
             }
             glacialListLogs.Refresh();
+        }
+
+        /// <summary>
+        /// Writes the log rows shown (filters applied) to a text file the user chooses.
+        /// </summary>
+        private void buttonLogsExportLogs_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog oSaveFileLogsDlg = new SaveFileDialog();
+            oSaveFileLogsDlg.OverwritePrompt = false;
+            oSaveFileLogsDlg.RestoreDirectory = true;
+            oSaveFileLogsDlg.Title = _resourceManager.GetString("LogsExport");
+            oSaveFileLogsDlg.Filter = "*.txt|*.txt";
+            oSaveFileLogsDlg.FileName = "logs.txt";
+            if (oSaveFileLogsDlg.ShowDialog() != DialogResult.OK)
+                return;
+            if (File.Exists(oSaveFileLogsDlg.FileName) &&
+                MessageBox.Show(_resourceManager.GetString("LogsExportedFileExistsConfirm"), _resourceManager.GetString("Question"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+                return;
+            try
+            {
+                ExportShownLogs(oSaveFileLogsDlg.FileName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, _resourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// One line per row of the logs list: type, date, file name and message, tab separated.
+        /// </summary>
+        public void ExportShownLogs(string strFileName)
+        {
+            StringBuilder sbLogs = new StringBuilder();
+            foreach (GLItem item in glacialListLogs.Items)
+            {
+                sbLogs.Append((EnumTypeLog)item.SubItems[0].ImageIndex).Append('\t').Append(item.SubItems[1].Text).Append('\t')
+                      .Append(item.SubItems[2].Text).Append('\t').AppendLine(item.SubItems[3].Text);
+            }
+            File.WriteAllText(strFileName, sbLogs.ToString(), Encoding.UTF8);
         }
 
         private void checkBoxLogFilter_CheckedChanged(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Glacial.List;
 using System.Data;
 using System.Data.SQLite;
 using System.Text;
@@ -12,7 +11,6 @@ using ClassLibraryEncryption;
 using System.Web;
 
 
-using XtraProgressBar;
 
 using NewsFire.Http.Component;
 using NewsFire.Data;
@@ -90,8 +88,7 @@ namespace NewsFire
 							catch (Exception)
 							{
 								HtmlElement script = hdDocument.CreateElement("script");
-								mshtml.IHTMLScriptElement scriptObject = (mshtml.IHTMLScriptElement)script.DomElement;
-								scriptObject.text = lstFooterList[i + 1];
+								script.SetAttribute("text", lstFooterList[i + 1]);
 								hdDocument.Body.AppendChild(script);
 
 								try
@@ -384,12 +381,6 @@ namespace NewsFire
 			_oManagerThreads.PostRemoveArrNntpFile(arrDelged);
 			_oSyncTaskList.RemoveSelectedItems();
 			_oSyncTaskList.RemoveResumeSelectedItems();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if(disposing && components != null) { components.Dispose(); }
-			base.Dispose(disposing);
 		}
 	}
 }

@@ -10,10 +10,6 @@ using ClassLibraryNNTP;
 using GlacialComponents.Controls;
 using HttpServer;
 using Microsoft.Win32;
-using NewsFire.Drawing;
-using NewsFire.Events;
-using NewsFire.Exceptions;
-using NewsFire.Search;
 using SevenZip;
 using NewsFire.Properties;
 

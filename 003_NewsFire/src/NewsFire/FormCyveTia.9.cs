@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.IO.Compression;
 using ClassLibraryNNTP;
-using NewsFire.Html;
 using System.Runtime.Remoting;
 using GlacialComponents.Controls;
 using ICSharpCode.SharpZipLib.Zip;

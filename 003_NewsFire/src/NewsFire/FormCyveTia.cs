@@ -20,21 +20,12 @@ using ClassLibraryEncryption;
 using ClassLibraryFileSplitter;
 using ClassLibraryNNTP;
 using ClassLibraryNNTP.NzbSearch;
-using ClassLibraryNNTP.Yencode;
 using HttpServer;
 using Microsoft.Win32;
-using MimeType;
 using NewsFire.Data;
-using NewsFire.Data.Logs;
-using NewsFire.GlacialListMod;
 using NewsFire.Http;
 using NewsFire.Http.Component;
-using NewsFire.Services.Framework;
-using NewsFire.Tasks;
-using NewsFire.Tasks.UnSplitFile;
-using NewsFire.Threads.Nntp;
 using NewsFire.Utils;
-using SevenZipShell;
 using ZedGraph;
 
 namespace NewsFire
@@ -173,7 +164,6 @@ namespace NewsFire
 
         ///////////////////////////////////////////////////////////////////////////////////////
         // Controls
-        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.NotifyIcon NotifyIcon;
         private System.Windows.Forms.ToolStrip menuButton3;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip;

@@ -14,7 +14,6 @@ using System.Globalization;
 using ICSharpCode.SharpZipLib.Zip;
 using ClassLibraryNNTP;
 using ClassLibraryNNTP.NzbSearch;
-using ClassLibraryNNTP.OverviewSearch;
 using NewsFire.Data;
 using NewsFire.Utils;
 

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 using ClassLibraryNNTP.NZBParser;
+using ClassLibraryNNTP.Utils;
 using NewsFire.Data;
 using NewsFire.Utils;
 
@@ -109,7 +110,7 @@ namespace NewsFire
                     // The parser can report failure through a null _oNzbFiles with a message in
                     // strError rather than by throwing; the null check below turns that into an
                     // exception so both cases reach the same fallback.
-                    CNzbParser.ParseNzb(strTmpFile, out strHintPath, out _oNzbFiles, out strError, CCyveTiaConfigurationDB.getInstance().SmartDownload);
+                    CNzbParser.ParseNzb(strTmpFile, out strError, out _oNzbFiles, out strHintPath, CCyveTiaConfigurationDB.getInstance().SmartDownload);
                     System.IO.File.Delete(strTmpFile);
                     if (null == _oNzbFiles)
                         throw new Exception(strError);
@@ -132,7 +133,7 @@ namespace NewsFire
                         fWrite.Flush();
                         fWrite.Close();
                         fWrite = null;
-                        CNzbParser.ParseNzb(strTmpFile, out strHintPath, out _oNzbFiles, out strError,
+                        CNzbParser.ParseNzb(strTmpFile, out strError, out _oNzbFiles, out strHintPath,
                                             CCyveTiaConfigurationDB.getInstance().SmartDownload);
                         System.IO.File.Delete(strTmpFile);
                         if (null == _oNzbFiles)

@@ -310,11 +310,11 @@ namespace NewsFire
         private int PhPar2WithStandardOutput(String strDlDir)
         {
             int returnStatus = -1;
-            // The program directory is taken from the first command-line argument, up to the last
-            // backslash. For example, "C:\Apps\NewsFire.exe" gives "C:\Apps", and the tool is then
-            // expected at "C:\Apps/phpar2/phpar2.exe".
+            // The program directory is the folder of the first command-line argument. For example,
+            // "C:\Apps\NewsFire.exe" gives "C:\Apps", and the tool is then expected at
+            // "C:\Apps/phpar2/phpar2.exe".
             String strCmdLine = Environment.GetCommandLineArgs()[0];
-            String strPar2Path = strCmdLine.Substring(0, strCmdLine.LastIndexOf('\\'));
+            String strPar2Path = Path.GetDirectoryName(strCmdLine);
             Process proc = null;
             String[] aFilePar2;
 
@@ -624,10 +624,9 @@ namespace NewsFire
                 fileSplit_ = CSplitBuilder.GetSplitBuilder().GetSplitter(strSplitFile);
 
                 // If compatibility type, check if file is not a rar file
-                if (fileSplit_ != null && (fileSplit_.SplitType == ASplit.E_SplitType.ST_RENAMED ||
-                    fileSplit_.SplitType == ASplit.E_SplitType.ST_HJSPLIT))
+                if (fileSplit_ != null && fileSplit_.SplitType == ASplit.E_SplitType.GenericSplit)
                 {
-                    // Renamed and HJSplit parts are refused when the first part is really a RAR
+                    // Generic (renamed / HJSplit) parts are refused when the first part is really a RAR
                     // volume.
                     FileStream fs = null;
                     byte[] ctebyte = new byte[10];
@@ -691,9 +690,9 @@ namespace NewsFire
                         eReturn = fileSplit_.UnSplit(strUnsplitDir);
                     }
                     
-                    // Any result other than SR_OK is reported together with the splitter's Error
+                    // Any result other than Ok is reported together with the splitter's Error
                     // text.
-                    if (eReturn != ASplit.E_SplitResult.SR_OK)
+                    if (eReturn != ASplit.E_SplitResult.Ok)
                     {
                         bStatus = false;
                         MessageBox.Show(resourceManager.GetString("UnSplitError") + " : " + fileSplit_.Error,

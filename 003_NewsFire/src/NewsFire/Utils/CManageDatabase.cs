@@ -44,11 +44,11 @@ namespace NewsFire.Utils
         /// </summary>
         private CManageDatabase()
 		{
-            // The first command-line argument is taken as the executable path, and everything
-            // before its last backslash becomes the executable folder.
+            // The first command-line argument is taken as the executable path, and its folder
+            // becomes the executable folder.
             String[] tabArg = Environment.GetCommandLineArgs();
             String strPath = tabArg[0];
-            _strExeDir = strPath.Substring(0, strPath.LastIndexOf('\\'));
+            _strExeDir = Path.GetDirectoryName(Path.GetFullPath(strPath));
             // In portable mode the database file sits next to the executable. Otherwise it goes
             // under CommonApplicationData in its own folder, which InitializeDatabase creates.
             if (FormCyveTia._bIsAppliPortable == true)
@@ -979,7 +979,8 @@ namespace NewsFire.Utils
         /// Enregistrer la liste de groupes
         /// </summary>
         /// <param name="tabGroups"></param>
-        public void SaveGroups(String[] tabGroups)
+        /// <param name="iServerId">Id du serveur des groupes</param>
+        public void SaveGroups(String[] tabGroups, int iServerId)
         {
             if (tabGroups == null || tabGroups.Length == 0)
             {
@@ -1004,9 +1005,9 @@ namespace NewsFire.Utils
                 oSbRequete.Append("BEGIN;");
                 for (int i = 0; i < tabGroups.Length; i++)
                 {
-                    // gro_server_id receives the 1-based position in the array. Apostrophes are
+                    // gro_server_id receives the server's id. Apostrophes are
                     // doubled for SQL.
-                    oSbRequete.Append("INSERT INTO Groups VALUES (" + (i + 1) + ",'" + tabGroups[i].Replace("'", "''") + "',null,null,null);");
+                    oSbRequete.Append("INSERT INTO Groups VALUES (" + iServerId + ",'" + tabGroups[i].Replace("'", "''") + "',null,null,null);");
 
                     // Inserts are sent in transactions of 601 rows. For example, 1500 groups are
                     // written as batches of 601, 601 and 298.
@@ -2527,6 +2528,7 @@ namespace NewsFire.Utils
                     {
                         iRetour = oDbReader.GetInt32(0);
                     }
+                    oDbReader.Close();
                 }
             }
             catch (Exception)

@@ -1189,7 +1189,7 @@ namespace NewsFire.Utils
         {
             lock (_oSynchro)
             {
-                _oGlacialTaskList.BeginUpdate();
+                _oGlacialTaskListResume.BeginUpdate();
 
                 // Themet dans l'ordre inverse de telechargement
                 for (int i = arrNzb.Count - 1; i >= 0; i--)
@@ -1240,7 +1240,7 @@ namespace NewsFire.Utils
                     }
                 }
                 
-                _oGlacialTaskList.EndUpdate();
+                _oGlacialTaskListResume.EndUpdate();
                 _oGlacialTaskListResume.Refresh();
             }
         }
