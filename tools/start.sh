@@ -9,4 +9,5 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 export MONO_IOMAP=all
-exec mono 003_NewsFire/bin/Debug/net48/CyveTia.exe "${ARGS[@]}"
+# the exe path is given in full: the program finds its folder from it
+exec mono "$(pwd)/003_NewsFire/bin/Debug/net48/CyveTia.exe" "${ARGS[@]}"

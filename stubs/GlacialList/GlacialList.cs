@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using GotXtraCC;
 
@@ -27,6 +28,7 @@ namespace GlacialComponents.Controls
 		private ArrayList _arrSelectedItems;
 		private ArrayList _arrSelectedIndicies;
 		private int _iUpdateLevel;
+		private int _iRepaintPending;
 		private int _iAnchorIndex = -1;
 		private int _iFocusIndex = -1;
 		private int _iResizeColumn = -1;
@@ -46,7 +48,7 @@ namespace GlacialComponents.Controls
 			_oColumns = new GLColumnCollection(this);
 			_oItems = new GLItemCollection(this);
 			BackColor = SystemColors.Window;
-			AlternateBackground = Color.DarkGreen;
+			AlternateBackground = Color.WhiteSmoke;
 			GridColor = Color.LightGray;
 			SelectionColor = SystemColors.Highlight;
 			SelectedTextColor = SystemColors.HighlightText;
@@ -205,8 +207,43 @@ namespace GlacialComponents.Controls
 
 		internal void ContentChanged()
 		{
-			if (_iUpdateLevel == 0 && IsHandleCreated)
+			if (_iUpdateLevel == 0)
+				InvalidateFromAnyThread();
+		}
+
+		// Rows change and Refresh is called from worker threads: the painting itself must stay on
+		// the list's own thread (libgdiplus under Mono does not allow two threads to draw at once).
+		public override void Refresh()
+		{
+			if (InvokeRequired)
+				InvalidateFromAnyThread();
+			else
+				base.Refresh();
+		}
+
+		private void InvalidateFromAnyThread()
+		{
+			if (!IsHandleCreated)
+				return;
+			if (!InvokeRequired)
+			{
 				Invalidate();
+				return;
+			}
+			if (Interlocked.Exchange(ref _iRepaintPending, 1) == 1)
+				return;
+			try
+			{
+				BeginInvoke((MethodInvoker)delegate
+				{
+					_iRepaintPending = 0;
+					Invalidate();
+				});
+			}
+			catch (InvalidOperationException)
+			{
+				_iRepaintPending = 0;
+			}
 		}
 
 		internal void LayoutChanged()
@@ -457,7 +494,7 @@ namespace GlacialComponents.Controls
 					g.FillPolygon(SystemBrushes.ControlDark, arrow);
 					content.Width -= 12;
 				}
-				TextRenderer.DrawText(g, column.Text, Font, content, ForeColor, TextFlags(column.TextAlignment));
+				DrawCellText(g, column.Text, Font, content, ForeColor, column.TextAlignment);
 			}
 			g.ResetClip();
 		}
@@ -522,7 +559,7 @@ namespace GlacialComponents.Controls
 					Color fore = bCellSelected ? SelectedTextColor
 						: subItem.ForeColor.ToArgb() != Color.Black.ToArgb() && !subItem.ForeColor.IsEmpty ? subItem.ForeColor
 						: item.ForeColor.IsEmpty ? ForeColor : item.ForeColor;
-					TextRenderer.DrawText(g, subItem.Text, Font, content, fore, TextFlags(column.TextAlignment));
+					DrawCellText(g, subItem.Text, Font, content, fore, column.TextAlignment);
 				}
 			}
 
@@ -555,21 +592,32 @@ namespace GlacialComponents.Controls
 			}
 		}
 
-		private static TextFormatFlags TextFlags(ContentAlignment alignment)
+		// One line, vertically centred, cut with an ellipsis when the cell is too narrow.
+		private static void DrawCellText(Graphics g, string strText, Font font, Rectangle rect, Color color, ContentAlignment alignment)
 		{
-			TextFormatFlags flags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
-			switch (alignment)
+			// LineLimit (not NoWrap): libgdiplus draws the ellipsis only then.
+			using (StringFormat format = new StringFormat(StringFormatFlags.LineLimit))
+			using (SolidBrush brush = new SolidBrush(color))
 			{
-				case ContentAlignment.TopCenter:
-				case ContentAlignment.MiddleCenter:
-				case ContentAlignment.BottomCenter:
-					return flags | TextFormatFlags.HorizontalCenter;
-				case ContentAlignment.TopRight:
-				case ContentAlignment.MiddleRight:
-				case ContentAlignment.BottomRight:
-					return flags | TextFormatFlags.Right;
-				default:
-					return flags | TextFormatFlags.Left;
+				format.Trimming = StringTrimming.EllipsisCharacter;
+				format.LineAlignment = StringAlignment.Center;
+				switch (alignment)
+				{
+					case ContentAlignment.TopCenter:
+					case ContentAlignment.MiddleCenter:
+					case ContentAlignment.BottomCenter:
+						format.Alignment = StringAlignment.Center;
+						break;
+					case ContentAlignment.TopRight:
+					case ContentAlignment.MiddleRight:
+					case ContentAlignment.BottomRight:
+						format.Alignment = StringAlignment.Far;
+						break;
+					default:
+						format.Alignment = StringAlignment.Near;
+						break;
+				}
+				g.DrawString(strText, font, brush, rect, format);
 			}
 		}
 
@@ -653,6 +701,8 @@ namespace GlacialComponents.Controls
 			GLItem[] items = _oItems.ToArray();
 			bool bCtrl = (ModifierKeys & Keys.Control) != 0 && AllowMultiselect;
 			bool bShift = (ModifierKeys & Keys.Shift) != 0 && AllowMultiselect;
+			if (iRow >= items.Length)
+				iRow = -1;
 
 			if (iRow < 0)
 			{

@@ -25,7 +25,7 @@ namespace ProgramTests
             long lNow = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
             StringBuilder sb = new StringBuilder("<?xml version=\"1.0\"?><nzb xmlns=\"http://www.newzbin.com/DTD/2003/nzb\">");
             for (int i = 1; i <= 30; i++)
-                sb.Append("<file poster=\"poster" + (i % 3) + "@example.org\" date=\"" + (lNow - i * 86400) + "\" subject=\"Holiday &quot;photos.part" + i.ToString("00") + ".rar&quot; yEnc (1/2)\">"
+                sb.Append("<file poster=\"poster" + (i % 3) + "@example.org\" date=\"" + (lNow - i * 86400 + 43200) + "\" subject=\"Holiday &quot;photos.part" + i.ToString("00") + ".rar&quot; yEnc (1/2)\">"
                     + "<groups><group>alt.binaries.test</group>" + (i == 1 ? "<group>alt.binaries.misc</group>" : "") + "</groups><segments>"
                     + "<segment bytes=\"" + (i * 1000) + "\" number=\"1\">part" + i + ".1@test</segment>"
                     + (i == 1 ? "" : "<segment bytes=\"1000\" number=\"2\">part" + i + ".2@test</segment>") + "</segments></file>");
@@ -37,6 +37,8 @@ namespace ProgramTests
             oFree.Stop();
             _oSite = new CSearchSite(Path.Combine(_strDir, "data"));
             _oSite.Start(iPort);
+            // The program runs with the framework's default of two connections per host.
+            ServicePointManager.DefaultConnectionLimit = 2;
             // What the program's config file setting NzbSearchUrl does, for this test's port.
             ((string[])typeof(ANzbSearch).GetField("tabServerUrl", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[0] = "http://127.0.0.1:" + iPort + "/";
         }
@@ -60,14 +62,18 @@ namespace ProgramTests
             Assert.Equal("Holiday \"photos.part01.rar\" yEnc (1/2)", oResult.strSubject);
             Assert.Equal("poster1@example.org", oResult.strPoster);
             Assert.Equal("alt.binaries.test - alt.binaries.misc", oResult.strGroups);
-            Assert.Equal("1d", oResult.strAge);
+            Assert.Equal("12h", oResult.strAge);
             Assert.Contains("size: 1000.00 B, parts available: <font color='red'>1</font> / 2", oResult.strDetails);
 
-            string strNzb = oSearch.getNzb(ANzbSearch.postStringToDictionary(oSearch.getPostString(alResults)), Path.Combine(_strDir, "cache"), "photos.part01");
-            Assert.True(strNzb != null, oSearch.LastError);
-            Assert.Equal("photos.part01.nzb", Path.GetFileName(strNzb));
-            Assert.Contains("part1.1@test", File.ReadAllText(strNzb));
-            Assert.DoesNotContain("part2.1@test", File.ReadAllText(strNzb));
+            // One request per checked row, as the search tab does: each must come back.
+            for (int i = 0; i < 3; i++)
+            {
+                string strNzb = oSearch.getNzb(ANzbSearch.postStringToDictionary(oSearch.getPostString(alResults)), Path.Combine(_strDir, "cache"), "photos.part01");
+                Assert.True(strNzb != null, oSearch.LastError);
+                Assert.Equal(i == 0 ? "photos.part01.nzb" : "holiday part01." + i + ".nzb", Path.GetFileName(strNzb));
+                Assert.Contains("part1.1@test", File.ReadAllText(strNzb));
+                Assert.DoesNotContain("part2.1@test", File.ReadAllText(strNzb));
+            }
         }
 
         [Fact]
@@ -79,9 +85,9 @@ namespace ProgramTests
             ArrayList alPage1 = oSearch.getAdvancedResults("holiday", "", "", "", ANzbSearch.E_AdvAge.E_21, ANzbSearch.E_NbResults.E_25,
                 "alt.binaries.test", (int)ANzbSearch.E_SortBy.E_DateOldestFirst, false, false, 1, ref bNext, ref eError);
             Assert.Equal(ANzbSearch.E_Error.NO_ERROR, eError);
-            Assert.Equal(20, alPage1.Count);
+            Assert.Equal(21, alPage1.Count);
             Assert.False(bNext);
-            Assert.Contains("part20", ((CResult)alPage1[0]).strSubject);
+            Assert.Contains("part21", ((CResult)alPage1[0]).strSubject);
 
             ArrayList alAll = oSearch.getResults("holiday", ANzbSearch.E_AdvAge.E_SHOW_ALL, ANzbSearch.E_NbResults.E_25,
                 ANzbSearch.E_GroupType.POP, 1, ref bNext, ref eError);

@@ -134,6 +134,9 @@ namespace ClassLibraryNNTP.NzbSearch
                 }
 
                 bTempByteContent = ReadFully(receiveStream, 32768);
+                // Closing the response frees its connection; otherwise, with the default limit of two
+                // connections per host, the third NZB of a download waits forever.
+                response.Close();
                 // The body is read as a whole and then decompressed. ISO-8859-1 is used on both
                 // sides because it maps each byte 0-255 to exactly one character, so the bytes
                 // pass through the string form unchanged.

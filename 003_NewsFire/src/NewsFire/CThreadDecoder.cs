@@ -139,6 +139,10 @@ namespace NewsFire
 			if (bFileDone){
 				Log(oTask, EnumTypeLog.TYPE_LOG_INFO, "File assembled: " + oFile.Filename
 					+ (oFile.NbSegmentsMissing > 0 ? ", missing segments: " + oFile.NbSegmentsMissing : ""));
+				if (oFile.NbSegmentsMissing + oFile.NbSegmentsCrcFailed > 0){
+					oSynchroTaskList.UpdateItemImageAndAlert(oFile, C_iImgError, "Missing " + oFile.NbSegmentsMissing
+						+ ", CRC " + oFile.NbSegmentsCrcFailed + " / " + oFile.GetNbSegments(), Color.Red);
+				}
 				_oManageThreads.SaveBatchDB();
 			}
 			if (bNzbDone){

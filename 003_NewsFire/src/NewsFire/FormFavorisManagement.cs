@@ -53,6 +53,10 @@ namespace NewsFire
 
         private void listBoxFavoris_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bIsLoadingSelection)
+            {
+                return;
+            }
             CFavoris oFavoris = (CFavoris)listBoxFavoris.SelectedItem;
             _bIsLoadingSelection = true;
             textBoxLabel.Text = (oFavoris == null) ? "" : oFavoris.Label;

@@ -60,6 +60,10 @@ namespace NewsFire.Utils
 	    //called to be sure it worked)
         [System.Runtime.InteropServices.DllImport("user32.dll", ExactSpelling=true, SetLastError=true)]
         internal static extern bool ExitWindowsEx(int flg, int rea); 
+
+        //suspend or hibernate: what Application.SetSuspendState calls on Windows (Mono's does nothing)
+        [System.Runtime.InteropServices.DllImport("powrprof.dll", SetLastError=true)]
+        internal static extern bool SetSuspendState(bool hibernate, bool forceCritical, bool disableWakeEvent);
         #endregion
 
         #region "Custom Serialization"
@@ -236,13 +240,13 @@ namespace NewsFire.Utils
 	    {
 		    // Both true arguments force the suspend without asking applications and disable wake
 		    // events while suspended.
-		    System.Windows.Forms.Application.SetSuspendState(PowerState.Suspend,true,true);
+		    SetSuspendState(false,true,true);
 	    }
 
         public void HibernateComputer()
 	    {
             // These are the same arguments as for suspend, but the machine hibernates instead.
-            System.Windows.Forms.Application.SetSuspendState(PowerState.Hibernate,true,true);
+            SetSuspendState(true,true,true);
 	    }
         #endregion
     }

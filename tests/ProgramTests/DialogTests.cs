@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using NewsFire;
+using NewsFire.Data;
+using NewsFire.Utils;
+using Xunit;
+
+namespace ProgramTests
+{
+    /// <summary>The rules the dialogs rest on: preferences saved and read back, the shutdown action, the update check.</summary>
+    public class DialogTests
+    {
+        private static readonly Type s_tDb = typeof(FormPreferences).Assembly.GetType("NewsFire.Utils.CManageDatabase");
+
+        /// <summary>The program's database singleton, pointed at a new file of its own.</summary>
+        private static object NewDatabase()
+        {
+            FormCyveTia._bIsAppliPortable = true;
+            object oDb = s_tDb.GetMethod("GetCyveTiaManageDb").Invoke(null, null);
+            string strFile = Path.Combine(Path.GetTempPath(), "h6-prefs-" + Guid.NewGuid().ToString("N") + ".db");
+            s_tDb.GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, strFile);
+            s_tDb.GetMethod("InitializeDatabase").Invoke(oDb, null);
+            return oDb;
+        }
+
+        private static object ValueFor(PropertyInfo oProp, int i)
+        {
+            if (oProp.PropertyType == typeof(bool)) return i % 2 == 0;
+            if (oProp.PropertyType == typeof(int)) return 1000 + i;
+            return "/tmp/h6 value '" + i;
+        }
+
+        [Fact]
+        public void PreferencesSavedAreReadBackByGetAppConfiguration()
+        {
+            object oDb = NewDatabase();
+            CCyveTiaConfigurationDB oConf = CCyveTiaConfigurationDB.getInstance();
+            // Every setting of the dialog (the web server's start flag belongs to the main window).
+            PropertyInfo[] tabProps = typeof(CCyveTiaConfigurationDB).GetProperties()
+                .Where(p => p.CanWrite && p.Name != "WebServerToStart" && p.Name != "Language").ToArray();
+            object[] tabBefore = tabProps.Select(p => p.GetValue(oConf)).ToArray();
+            string strLanguage = oConf.Language;
+            try
+            {
+                for (int i = 0; i < tabProps.Length; i++) tabProps[i].SetValue(oConf, ValueFor(tabProps[i], i));
+                oConf.Language = "en-US";
+                FormPreferences.SaveConfiguration(oConf);
+
+                for (int i = 0; i < tabProps.Length; i++) tabProps[i].SetValue(oConf, ValueFor(tabProps[i], i + 1));
+                oConf.Language = "fr-FR";
+                s_tDb.GetMethod("GetAppConfiguration").Invoke(oDb, null);
+
+                for (int i = 0; i < tabProps.Length; i++) Assert.Equal(ValueFor(tabProps[i], i), tabProps[i].GetValue(oConf));
+                Assert.Equal("en-US", oConf.Language);
+            }
+            finally
+            {
+                for (int i = 0; i < tabProps.Length; i++) tabProps[i].SetValue(oConf, tabBefore[i]);
+                oConf.Language = strLanguage;
+            }
+        }
+
+        [Fact]
+        public void ConfigureShutdownRunsTheActionAndKeepsTheMode()
+        {
+            // The power calls go to the Win32 stand-in, which records the request and powers nothing off.
+            foreach (CShutdown.EShutdownMode eMode in new[] { CShutdown.EShutdownMode.Shutdown, CShutdown.EShutdownMode.Suspend })
+            {
+                CShutdown oShutdown = new CShutdown();
+                oShutdown.ShutdownType = CShutdown.EShutdownType.ShutdownAtDownloadsEnd;
+                oShutdown.ShutdownMode = eMode;
+                FormShutdownConfirm.configureShutdown(oShutdown, null);
+                // CManageThreads reads the mode afterwards to decide whether to restart its threads.
+                Assert.Equal(eMode, oShutdown.ShutdownMode);
+                Assert.Equal(CShutdown.EShutdownType.ShutdownAtDownloadsEnd, oShutdown.ShutdownType);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckComparesTheLatestVersionWithTheProgramOne()
+        {
+            string strFile = Path.GetTempFileName();
+            string strCurrent = CAssemblyInfos.GetAssemblyInfos().AssemblyVersion;
+            string strLatest;
+            try
+            {
+                File.WriteAllText(strFile, "99.0.0.0\nnotes\n");
+                Assert.True(CCheckVersion.GetCheckVersion().CompareWithLatestVersion(new Uri(strFile).AbsoluteUri, out strLatest) > 0);
+                Assert.Equal("99.0.0.0", strLatest);
+
+                File.WriteAllText(strFile, strCurrent + "\n");
+                Assert.Equal(0, CCheckVersion.GetCheckVersion().CompareWithLatestVersion(new Uri(strFile).AbsoluteUri, out strLatest));
+
+                File.WriteAllText(strFile, "0.0.0.1");
+                Assert.True(CCheckVersion.GetCheckVersion().CompareWithLatestVersion(new Uri(strFile).AbsoluteUri, out strLatest) < 0);
+
+                // A page that holds no version is an error, which the menu check reports.
+                File.WriteAllText(strFile, "<html>not found</html>");
+                Assert.ThrowsAny<Exception>(() => CCheckVersion.GetCheckVersion().CompareWithLatestVersion(new Uri(strFile).AbsoluteUri, out strLatest));
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+    }
+}
