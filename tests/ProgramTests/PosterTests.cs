@@ -41,6 +41,7 @@ namespace ProgramTests
             Directory.CreateDirectory(oConf.CacheDir);
 
             FormCyveTia._bIsAppliPortable = true;
+            FormCyveTia._resourceManager = new System.Resources.ResourceManager("NewsFire.String", typeof(FormCyveTia).Assembly);
             CManageDatabase oDb = CManageDatabase.GetCyveTiaManageDb();
             typeof(CManageDatabase).GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Path.Combine(_strRoot, "CyveTia.db"));
@@ -120,14 +121,7 @@ namespace ProgramTests
             CNzbFiles oNzb = ParseNzb(Path.Combine(_strRoot, "post.nzb"));
             oNzb.SeparatedFolderName = "back";
             _oManager.PostNzbFiles(oNzb);
-            for (int i = 0; i < 300 && !oNzb.IsComplete; i++) Thread.Sleep(100);
-            if (!oNzb.IsComplete) { string strDbg = File.ReadAllText(Path.Combine(_strRoot, "post.nzb")) + "\n";
-                foreach (CNntpFile f in oNzb.ArrayFiles) { strDbg += f.Subject + " fn=" + f.Filename + " asm=" + f.PartsAssemblied + " paused=" + f.IsPaused + "\n";
-                    foreach (CNntpSegment g in f.ArraySegments) strDbg += "  " + g.SegmentId + " ok=" + g.IsDownloadedOk + " crc=" + g.IsCrcFailed + " miss=" + g.IsMissing + " dec=" + g.FilenameDecoded + "\n"; }
-                foreach (System.Data.DataRow r in CManageDatabase.GetCyveTiaManageDb().GetNzbLogs(oNzb.NzbId).Tables[0].Rows) strDbg += r["Log_Msg"] + "\n";
-                try { CSynchroTaskList.GetSynchroTaskListObject().AddNewTask(oNzb.GetFile(0)); } catch (Exception e) { strDbg += e.ToString(); }
-                strDbg += "id=" + oNzb.NzbId + " threads=" + _oManager.NntpThreadsCount + " queue=" + CTaskQueue.getInstance().Count + " active=" + CManageServers.getInstance().ActiveServersCount + " paused=" + FormCyveTia._bIsAppliPaused;
-                Assert.True(false, strDbg); }
+            WaitFor(() => oNzb.IsComplete);
             string strBack = Path.Combine(CCyveTiaConfigurationDB.getInstance().DownloadDir, "back");
             Assert.Equal(File.ReadAllBytes(Path.Combine(_strRoot, "in", "a.bin")), File.ReadAllBytes(Path.Combine(strBack, "a.bin")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(_strRoot, "in", "b.bin")), File.ReadAllBytes(Path.Combine(strBack, "b.bin")));

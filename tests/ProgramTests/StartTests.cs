@@ -7,6 +7,9 @@ using System.Threading;
 using NewsFire;
 using Xunit;
 
+// The program's classes are singletons and its start holds a fixed port: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ProgramTests
 {
     /// <summary>

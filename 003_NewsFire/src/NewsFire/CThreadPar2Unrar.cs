@@ -133,7 +133,8 @@ namespace NewsFire
         {
             CCyveTiaConfigurationDB oConf = CCyveTiaConfigurationDB.getInstance();
             string strName = oNzb.SeparatedFolderName;
-            string strDlDir = Path.Combine(oConf.DownloadDir, strName);
+            // le dossier où les threads de téléchargement ont assemblé les fichiers
+            string strDlDir = CThreadManageTasks.GetDownloadDir(oNzb);
             string strExtractDir = (oNzb.ExtractDirectory == null || oNzb.ExtractDirectory.Equals("")) ? oConf.ExtractedDir : oNzb.ExtractDirectory;
             if (oConf.SeparateFolders)
             {
@@ -246,7 +247,7 @@ namespace NewsFire
             }
 
             ProcessStartInfo oInfo = new ProcessStartInfo(GetPar2Path());
-            oInfo.Arguments = "r \"" + strPar2 + "\" \"" + strDir + Path.AltDirectorySeparatorChar + "*\"";
+            oInfo.Arguments = "r \"" + strPar2 + "\" \"" + Path.Combine(strDir, "*") + "\"";
             oInfo.RedirectStandardOutput = true;
             oInfo.CreateNoWindow = true;
             oInfo.UseShellExecute = false;

@@ -203,7 +203,9 @@ namespace NewsFire
 		private void buttonAddFavoris_Click(object sender, System.EventArgs e)
 		{
 			checkBoxPunaise.Checked          = false;
-			FormFavorisAdd formFavorisAdd    = new FormFavorisAdd(webBrowser.Document.Title, webBrowser.Document.Url.ToString());
+			// Without a browser engine (Mono) there is no document: the address typed is proposed.
+			FormFavorisAdd formFavorisAdd    = (webBrowser.Document == null) ? new FormFavorisAdd("", textBoxBrowserUrl.Text)
+				: new FormFavorisAdd(webBrowser.Document.Title, webBrowser.Document.Url.ToString());
 			if(formFavorisAdd.ShowDialog() == DialogResult.OK)
 			{
 				updateFavorisItemsList();

@@ -405,14 +405,14 @@ namespace NewsFire
             // 
             this.labelCacheDir.Location = new System.Drawing.Point(12, 15);
             this.labelCacheDir.Name = "labelCacheDir";
-            this.labelCacheDir.Size = new System.Drawing.Size(150, 20);
+            this.labelCacheDir.Size = new System.Drawing.Size(190, 20);
             this.labelCacheDir.TabIndex = 0;
             // 
             // textBoxCacheDir
             // 
-            this.textBoxCacheDir.Location = new System.Drawing.Point(170, 12);
+            this.textBoxCacheDir.Location = new System.Drawing.Point(205, 12);
             this.textBoxCacheDir.Name = "textBoxCacheDir";
-            this.textBoxCacheDir.Size = new System.Drawing.Size(270, 20);
+            this.textBoxCacheDir.Size = new System.Drawing.Size(235, 20);
             this.textBoxCacheDir.TabIndex = 1;
             // 
             // buttonCacheDir
@@ -429,14 +429,14 @@ namespace NewsFire
             // 
             this.labelDownloadDir.Location = new System.Drawing.Point(12, 47);
             this.labelDownloadDir.Name = "labelDownloadDir";
-            this.labelDownloadDir.Size = new System.Drawing.Size(150, 20);
+            this.labelDownloadDir.Size = new System.Drawing.Size(190, 20);
             this.labelDownloadDir.TabIndex = 3;
             // 
             // textBoxDownloadDir
             // 
-            this.textBoxDownloadDir.Location = new System.Drawing.Point(170, 44);
+            this.textBoxDownloadDir.Location = new System.Drawing.Point(205, 44);
             this.textBoxDownloadDir.Name = "textBoxDownloadDir";
-            this.textBoxDownloadDir.Size = new System.Drawing.Size(270, 20);
+            this.textBoxDownloadDir.Size = new System.Drawing.Size(235, 20);
             this.textBoxDownloadDir.TabIndex = 4;
             // 
             // buttonDownloadDir
@@ -453,14 +453,14 @@ namespace NewsFire
             // 
             this.labelExtractedDir.Location = new System.Drawing.Point(12, 79);
             this.labelExtractedDir.Name = "labelExtractedDir";
-            this.labelExtractedDir.Size = new System.Drawing.Size(150, 20);
+            this.labelExtractedDir.Size = new System.Drawing.Size(190, 20);
             this.labelExtractedDir.TabIndex = 6;
             // 
             // textBoxExtractedDir
             // 
-            this.textBoxExtractedDir.Location = new System.Drawing.Point(170, 76);
+            this.textBoxExtractedDir.Location = new System.Drawing.Point(205, 76);
             this.textBoxExtractedDir.Name = "textBoxExtractedDir";
-            this.textBoxExtractedDir.Size = new System.Drawing.Size(270, 20);
+            this.textBoxExtractedDir.Size = new System.Drawing.Size(235, 20);
             this.textBoxExtractedDir.TabIndex = 7;
             // 
             // buttonExtractedDir
@@ -477,14 +477,14 @@ namespace NewsFire
             // 
             this.labelAutoImportDir.Location = new System.Drawing.Point(12, 111);
             this.labelAutoImportDir.Name = "labelAutoImportDir";
-            this.labelAutoImportDir.Size = new System.Drawing.Size(150, 20);
+            this.labelAutoImportDir.Size = new System.Drawing.Size(190, 20);
             this.labelAutoImportDir.TabIndex = 9;
             // 
             // textBoxAutoImportDir
             // 
-            this.textBoxAutoImportDir.Location = new System.Drawing.Point(170, 108);
+            this.textBoxAutoImportDir.Location = new System.Drawing.Point(205, 108);
             this.textBoxAutoImportDir.Name = "textBoxAutoImportDir";
-            this.textBoxAutoImportDir.Size = new System.Drawing.Size(270, 20);
+            this.textBoxAutoImportDir.Size = new System.Drawing.Size(235, 20);
             this.textBoxAutoImportDir.TabIndex = 10;
             // 
             // buttonAutoImportDir
@@ -499,9 +499,9 @@ namespace NewsFire
             // 
             // checkBoxAutoImportEnabled
             // 
-            this.checkBoxAutoImportEnabled.Location = new System.Drawing.Point(170, 140);
+            this.checkBoxAutoImportEnabled.Location = new System.Drawing.Point(205, 140);
             this.checkBoxAutoImportEnabled.Name = "checkBoxAutoImportEnabled";
-            this.checkBoxAutoImportEnabled.Size = new System.Drawing.Size(310, 22);
+            this.checkBoxAutoImportEnabled.Size = new System.Drawing.Size(277, 22);
             this.checkBoxAutoImportEnabled.TabIndex = 12;
             this.checkBoxAutoImportEnabled.UseVisualStyleBackColor = true;
             // 
@@ -526,12 +526,12 @@ namespace NewsFire
             // 
             this.labelBandwidthLimit.Location = new System.Drawing.Point(12, 43);
             this.labelBandwidthLimit.Name = "labelBandwidthLimit";
-            this.labelBandwidthLimit.Size = new System.Drawing.Size(250, 20);
+            this.labelBandwidthLimit.Size = new System.Drawing.Size(300, 20);
             this.labelBandwidthLimit.TabIndex = 1;
             // 
             // numericUpDownBandwidthLimit
             // 
-            this.numericUpDownBandwidthLimit.Location = new System.Drawing.Point(270, 40);
+            this.numericUpDownBandwidthLimit.Location = new System.Drawing.Point(320, 40);
             this.numericUpDownBandwidthLimit.Name = "numericUpDownBandwidthLimit";
             this.numericUpDownBandwidthLimit.Size = new System.Drawing.Size(90, 20);
             this.numericUpDownBandwidthLimit.TabIndex = 2;
@@ -541,12 +541,12 @@ namespace NewsFire
             // 
             this.labelConnectionTimeout.Location = new System.Drawing.Point(12, 71);
             this.labelConnectionTimeout.Name = "labelConnectionTimeout";
-            this.labelConnectionTimeout.Size = new System.Drawing.Size(250, 20);
+            this.labelConnectionTimeout.Size = new System.Drawing.Size(300, 20);
             this.labelConnectionTimeout.TabIndex = 3;
             // 
             // numericUpDownConnectionTimeout
             // 
-            this.numericUpDownConnectionTimeout.Location = new System.Drawing.Point(270, 68);
+            this.numericUpDownConnectionTimeout.Location = new System.Drawing.Point(320, 68);
             this.numericUpDownConnectionTimeout.Name = "numericUpDownConnectionTimeout";
             this.numericUpDownConnectionTimeout.Size = new System.Drawing.Size(90, 20);
             this.numericUpDownConnectionTimeout.TabIndex = 4;
@@ -597,14 +597,14 @@ namespace NewsFire
             // 
             this.labelExtensionsToDelete.Location = new System.Drawing.Point(12, 241);
             this.labelExtensionsToDelete.Name = "labelExtensionsToDelete";
-            this.labelExtensionsToDelete.Size = new System.Drawing.Size(250, 20);
+            this.labelExtensionsToDelete.Size = new System.Drawing.Size(300, 20);
             this.labelExtensionsToDelete.TabIndex = 10;
             // 
             // textBoxExtensionsToDelete
             // 
-            this.textBoxExtensionsToDelete.Location = new System.Drawing.Point(270, 238);
+            this.textBoxExtensionsToDelete.Location = new System.Drawing.Point(320, 238);
             this.textBoxExtensionsToDelete.Name = "textBoxExtensionsToDelete";
-            this.textBoxExtensionsToDelete.Size = new System.Drawing.Size(212, 20);
+            this.textBoxExtensionsToDelete.Size = new System.Drawing.Size(162, 20);
             this.textBoxExtensionsToDelete.TabIndex = 11;
             // 
             // listViewCategories
@@ -820,7 +820,7 @@ namespace NewsFire
             // 
             this.labelRemoteP12Password.Location = new System.Drawing.Point(12, 195);
             this.labelRemoteP12Password.Name = "labelRemoteP12Password";
-            this.labelRemoteP12Password.Size = new System.Drawing.Size(150, 20);
+            this.labelRemoteP12Password.Size = new System.Drawing.Size(155, 20);
             this.labelRemoteP12Password.TabIndex = 12;
             // 
             // textBoxRemoteP12Password
