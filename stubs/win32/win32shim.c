@@ -94,6 +94,16 @@ int ExitWindowsEx(int flags, int reason)
     return 1;
 }
 
+/* powrprof: BOOLEAN SetSuspendState(BOOLEAN bHibernate, BOOLEAN bForce, BOOLEAN bWakeupEventsDisabled):
+ * recorded, never performed */
+int SetSuspendState(int hibernate, int force, int wakeupEventsDisabled)
+{
+    fprintf(stderr, "win32shim: SetSuspendState(hibernate=%d, force=%d, disableWakeEvent=%d): %s requested, not performed\n",
+            hibernate, force, wakeupEventsDisabled, hibernate ? "hibernate" : "suspend");
+    fflush(stderr);
+    return 1;
+}
+
 /* user32: BOOL SetForegroundWindow(HWND hWnd) */
 int SetForegroundWindow(void *hWnd)
 {

@@ -499,9 +499,9 @@ namespace NewsFire
             // 
             // checkBoxAutoImportEnabled
             // 
-            this.checkBoxAutoImportEnabled.Location = new System.Drawing.Point(205, 140);
+            this.checkBoxAutoImportEnabled.Location = new System.Drawing.Point(12, 140);
             this.checkBoxAutoImportEnabled.Name = "checkBoxAutoImportEnabled";
-            this.checkBoxAutoImportEnabled.Size = new System.Drawing.Size(277, 22);
+            this.checkBoxAutoImportEnabled.Size = new System.Drawing.Size(470, 22);
             this.checkBoxAutoImportEnabled.TabIndex = 12;
             this.checkBoxAutoImportEnabled.UseVisualStyleBackColor = true;
             // 
