@@ -12,7 +12,6 @@ if [ -z "${DISPLAY:-}" ]; then
   trap 'kill $XVFB_PID' EXIT
   sleep 1
 fi
-export MONO_IOMAP=all
 RUNNER=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 TOTAL=0; FAILED=0; RC=0
 for DLL in tests/*/bin/Debug/net48/*Tests.dll; do

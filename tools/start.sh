@@ -8,6 +8,5 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
   sleep 1
 fi
-export MONO_IOMAP=all
 # the exe path is given in full: the program finds its folder from it
 exec mono "$(pwd)/003_NewsFire/bin/Debug/net48/CyveTia.exe" "${ARGS[@]}"

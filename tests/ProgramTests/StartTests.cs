@@ -23,9 +23,12 @@ namespace ProgramTests
         public StartTests()
         {
             string strBin = Path.GetDirectoryName(typeof(FormCyveTia).Assembly.Location);
-            Directory.CreateDirectory(_strDir);
-            foreach (string strFile in Directory.GetFiles(strBin))
-                File.Copy(strFile, Path.Combine(_strDir, Path.GetFileName(strFile)));
+            foreach (string strFile in Directory.GetFiles(strBin, "*", SearchOption.AllDirectories))
+            {
+                string strCopy = Path.Combine(_strDir, strFile.Substring(strBin.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(strCopy));
+                File.Copy(strFile, strCopy);
+            }
             string strConfig = Path.Combine(_strDir, "CyveTia.exe.config");
             File.WriteAllText(strConfig, File.ReadAllText(strConfig).Replace("key=\"Portable\" value=\"false\"", "key=\"Portable\" value=\"true\""));
         }
@@ -89,22 +92,21 @@ namespace ProgramTests
 
             // first start: the database is created beside the exe (portable)
             _oFirst = Start("");
-            Assert.True(WaitFor(() => File.Exists(Path.Combine(_strDir, "CyveTia.db")) && IsListening(), 60));
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(_strDir, "CyveTia.db")) && "fr-FR".Equals(Query("SELECT conf_value FROM Configuration WHERE conf_label='language'")) && IsListening(), 60), "database created");
             Stop(_oFirst);
-            Assert.Equal("fr-FR", Query("SELECT conf_value FROM Configuration WHERE conf_label='language'"));
             Query("UPDATE Configuration SET conf_value='false' WHERE conf_label='checkopenextractinfolder'");
 
             // next start reads it; a second start passes its NZB to the running window and ends
             _oFirst = Start("");
-            Assert.True(WaitFor(IsListening, 60));
+            Assert.True(WaitFor(IsListening, 60), "second start");
             string strNzb = Path.Combine(_strDir, "handed.over.nzb");
             File.WriteAllText(strNzb, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<nzb xmlns=\"http://www.newzbin.com/DTD/2003/nzb\">"
                 + "<file poster=\"p@example.test\" date=\"1300000000\" subject=\"handed &quot;a.bin&quot; yEnc (1/1)\"><groups><group>alt.binaries.test</group></groups>"
                 + "<segments><segment bytes=\"100\" number=\"1\">part1of1.handed@example.test</segment></segments></file></nzb>");
             Process oSecond = Start("handed.over.nzb");
-            Assert.True(oSecond.WaitForExit(60000));
+            Assert.True(oSecond.WaitForExit(60000), "handing over ends");
             Assert.Equal(0, oSecond.ExitCode);
-            Assert.True(WaitFor(() => Convert.ToInt64(Query("SELECT COUNT(*) FROM Nzb WHERE Nzb_Name='handed.over'")) == 1, 60));
+            Assert.True(WaitFor(() => Convert.ToInt64(Query("SELECT COUNT(*) FROM Nzb WHERE Nzb_Name='handed.over'")) == 1, 60), "NZB loaded by the running window");
             Assert.False(_oFirst.HasExited);
         }
     }

@@ -441,9 +441,10 @@ namespace NewsFire
                     while (!par2Process.HasExited)
 					{
 						Thread.Sleep(1);
-						// This writes to the text box from the worker thread, not from the UI
-						// thread.
-						oTextBox.Text = par2Process.StandardOutput.ReadLine();
+						// The line is shown through the UI thread: under Mono, a worker thread that
+						// sets the text while the form paints ends the program.
+						string strLine = par2Process.StandardOutput.ReadLine();
+						oTextBox.BeginInvoke((MethodInvoker)delegate { oTextBox.Text = strLine; });
 
 						if (_bStopThread)
 						{

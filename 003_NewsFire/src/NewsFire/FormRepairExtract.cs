@@ -354,8 +354,10 @@ namespace NewsFire
                     {
                         // ReadLine blocks until the tool writes a line or closes its output. Each
                         // line replaces the previous one, so the box shows only the latest output
-                        // line.
-                        textBoxProgressPar2.Text = proc.StandardOutput.ReadLine();
+                        // line. It is shown through the UI thread (under Mono, a worker thread that
+                        // sets the text while the form paints ends the program).
+                        String strLine = proc.StandardOutput.ReadLine();
+                        textBoxProgressPar2.BeginInvoke((MethodInvoker)delegate { textBoxProgressPar2.Text = strLine; });
                     }
 
                     // The exit code is read only after HasExited is true, inside the using block
