@@ -29,7 +29,10 @@ namespace NewsFire
 		//========================================================================================================================
 		private void textBoxMaxLines_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			textBoxMaxLines.Text = int.Parse(textBoxMaxLines.Text).ToString();
+			// Mono validates every control when the window closes, an empty box too: it is left as it is.
+			int iMaxLines;
+			if (int.TryParse(textBoxMaxLines.Text, out iMaxLines))
+				textBoxMaxLines.Text = iMaxLines.ToString();
 		}
 		//========================================================================================================================
 		/// <summary>
