@@ -425,13 +425,12 @@ namespace NewsFire
 				par2Info.WindowStyle            = ProcessWindowStyle.Hidden;
 
                 // Example: segment size 384000 at 10 percent gives c -s384000 -r10 "dir/name.par2"
-                // followed by each quoted source path. The paths are made full (under Mono with
-                // MONO_IOMAP the separator char above is '\\', which par2 would take as a name char).
-                par2Info.Arguments	            = "c -s" + iSegmentSize + " -r" + iPercentRecovery + " \"" + Path.GetFullPath(strPar2Path + Path.AltDirectorySeparatorChar + strPar2BaseName) + "\"";
+                // followed by each quoted source path.
+                par2Info.Arguments	            = "c -s" + iSegmentSize + " -r" + iPercentRecovery + " \"" + strPar2Path + Path.AltDirectorySeparatorChar + strPar2BaseName + "\"";
 
                 for (int i = 0; i < arrFilesPath.Count; i++)
 				{
-					par2Info.Arguments += " \"" + Path.GetFullPath((string)arrFilesPath[i]) + "\"";
+					par2Info.Arguments += " \"" + arrFilesPath[i] + "\"";
 				}
 			
                 using (par2Process = Process.Start(par2Info))
