@@ -68,8 +68,8 @@ namespace NewsFire
                 // English one. The path is built from the executable's folder, not the working
                 // directory.
                 buttonDonate.Image = CCyveTiaConfigurationDB.getInstance().Language.Equals("fr-FR")
-                                         ? Image.FromFile(Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]) + Path.DirectorySeparatorChar + "Icons/Donate_FR.png")
-                                         : Image.FromFile(Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]) + Path.DirectorySeparatorChar + "Icons/Donate_EN.png");
+                                         ? Image.FromFile(Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]) + Path.AltDirectorySeparatorChar + "Icons/Donate_FR.png")
+                                         : Image.FromFile(Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]) + Path.AltDirectorySeparatorChar + "Icons/Donate_EN.png");
                 // The width has to match whichever image was chosen above: 116 for the French
                 // image, 79 for the English one. The two values must change together with the
                 // image files.
