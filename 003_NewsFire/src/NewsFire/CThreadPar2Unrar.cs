@@ -213,8 +213,10 @@ namespace NewsFire
                 foreach (string strFile in Directory.GetFiles(strDlDir))
                 {
                     string strDest = Path.Combine(strExtractDir, Path.GetFileName(strFile));
-                    if (!_regexTreatedFile.IsMatch(strFile) && !File.Exists(strDest))
+                    if (!_regexTreatedFile.IsMatch(strFile))
                     {
+                        // le fichier d'un téléchargement précédent (refaire) est remplacé
+                        File.Delete(strDest);
                         File.Move(strFile, strDest);
                     }
                 }
