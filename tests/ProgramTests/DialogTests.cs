@@ -12,19 +12,6 @@ namespace ProgramTests
     /// <summary>The rules the dialogs rest on: preferences saved and read back, the shutdown action, the update check.</summary>
     public class DialogTests
     {
-        private static readonly Type s_tDb = typeof(FormPreferences).Assembly.GetType("NewsFire.Utils.CManageDatabase");
-
-        /// <summary>The program's database singleton, pointed at a new file of its own.</summary>
-        private static object NewDatabase()
-        {
-            FormCyveTia._bIsAppliPortable = true;
-            object oDb = s_tDb.GetMethod("GetCyveTiaManageDb").Invoke(null, null);
-            string strFile = Path.Combine(Path.GetTempPath(), "h6-prefs-" + Guid.NewGuid().ToString("N") + ".db");
-            s_tDb.GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, strFile);
-            s_tDb.GetMethod("InitializeDatabase").Invoke(oDb, null);
-            return oDb;
-        }
-
         private static object ValueFor(PropertyInfo oProp, int i)
         {
             if (oProp.PropertyType == typeof(bool)) return i % 2 == 0;
@@ -35,7 +22,7 @@ namespace ProgramTests
         [Fact]
         public void PreferencesSavedAreReadBackByGetAppConfiguration()
         {
-            object oDb = NewDatabase();
+            CManageDatabase oDb = TestDatabase.Use(Path.Combine(Path.GetTempPath(), "h6-prefs-" + Guid.NewGuid().ToString("N") + ".db"));
             CCyveTiaConfigurationDB oConf = CCyveTiaConfigurationDB.getInstance();
             // Every setting of the dialog (the web server's start flag belongs to the main window).
             PropertyInfo[] tabProps = typeof(CCyveTiaConfigurationDB).GetProperties()
@@ -50,7 +37,7 @@ namespace ProgramTests
 
                 for (int i = 0; i < tabProps.Length; i++) tabProps[i].SetValue(oConf, ValueFor(tabProps[i], i + 1));
                 oConf.Language = "fr-FR";
-                s_tDb.GetMethod("GetAppConfiguration").Invoke(oDb, null);
+                oDb.GetAppConfiguration();
 
                 for (int i = 0; i < tabProps.Length; i++) Assert.Equal(ValueFor(tabProps[i], i), tabProps[i].GetValue(oConf));
                 Assert.Equal("en-US", oConf.Language);

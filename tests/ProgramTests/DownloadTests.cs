@@ -40,11 +40,7 @@ namespace ProgramTests
             Directory.CreateDirectory(oConf.CacheDir);
 
             // a database of its own in the test folder
-            FormCyveTia._bIsAppliPortable = true;
-            Db("GetCyveTiaManageDb");
-            C_tManageDatabase.GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(_strRoot, "CyveTia.db"));
-            Db("InitializeDatabase");
+            TestDatabase.Use(Path.Combine(_strRoot, "CyveTia.db"));
 
             // the lists show sizes and speeds in the language's units
             FormCyveTia._resourceManager = new System.Resources.ResourceManager("NewsFire.String", typeof(FormCyveTia).Assembly);
@@ -53,18 +49,9 @@ namespace ProgramTests
             CTaskQueue.getInstance().ClearList();
         }
 
-        // CManageDatabase is internal to the program
-        private static readonly Type C_tManageDatabase = typeof(CManageServers).Assembly.GetType("NewsFire.Utils.CManageDatabase");
-
-        private static object Db(string strMethod, params object[] tabArgs)
-        {
-            object oDb = C_tManageDatabase.GetMethod("GetCyveTiaManageDb").Invoke(null, null);
-            return C_tManageDatabase.GetMethod(strMethod).Invoke(oDb, tabArgs);
-        }
-
         private static void InsertServer(int iPort, int iNbConn, string strUser, string strPwd, string strNickname)
         {
-            Db("InsertNewServer", "127.0.0.1", iPort, iNbConn, strUser, strPwd, strNickname, false, Color.Blue);
+            CManageDatabase.GetCyveTiaManageDb().InsertNewServer("127.0.0.1", iPort, iNbConn, strUser, strPwd, strNickname, false, Color.Blue);
         }
 
         public void Dispose()
@@ -158,10 +145,10 @@ namespace ProgramTests
             {
                 InsertServer(oLacking.Port, 1, "", "", "lacking");
                 InsertServer(119, 1, "", "", "inn");
-                foreach (CServer oServer in (ArrayList)Db("GetAllServers"))
+                foreach (CServer oServer in CManageDatabase.GetCyveTiaManageDb().GetAllServers())
                 {
                     oServer.IsDefault = true;
-                    Db("UpdateServer", oServer);
+                    CManageDatabase.GetCyveTiaManageDb().UpdateServer(oServer);
                 }
                 StartManager();
                 Assert.Equal(2, CManageServers.getInstance().ActiveServersCount);

@@ -20,18 +20,13 @@ namespace ProgramTests
     public class HistoryTests : IDisposable
     {
         private readonly string _strRoot = Path.Combine(Path.GetTempPath(), "cyvetia-histo-" + Guid.NewGuid().ToString("N"));
-        private static readonly Type C_tManageDatabase = typeof(CManageServers).Assembly.GetType("NewsFire.Utils.CManageDatabase");
 
         public HistoryTests()
         {
             Directory.CreateDirectory(_strRoot);
-            FormCyveTia._bIsAppliPortable = true;
             CCyveTiaConfigurationDB.getInstance().StoreNzb = true;
             CCyveTiaConfigurationDB.getInstance().StoreLogs = true;
-            Db("GetCyveTiaManageDb");
-            C_tManageDatabase.GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(_strRoot, "CyveTia.db"));
-            Db("InitializeDatabase");
+            TestDatabase.Use(Path.Combine(_strRoot, "CyveTia.db"));
         }
 
         public void Dispose()
@@ -39,20 +34,19 @@ namespace ProgramTests
             try { Directory.Delete(_strRoot, true); } catch (Exception) { }
         }
 
-        private static object Db(string strMethod, params object[] tabArgs)
+        private static CManageDatabase Db
         {
-            object oDb = C_tManageDatabase.GetMethod("GetCyveTiaManageDb").Invoke(null, null);
-            return C_tManageDatabase.GetMethod(strMethod).Invoke(oDb, tabArgs);
+            get { return CManageDatabase.GetCyveTiaManageDb(); }
         }
 
         private static int SaveNzb(string strName)
         {
-            return (int)Db("SaveNzb", CZipUtil.GetZipUtil().CompressString(Encoding.UTF8, "<nzb/>"), strName);
+            return Db.SaveNzb(CZipUtil.GetZipUtil().CompressString(Encoding.UTF8, "<nzb/>"), strName);
         }
 
         private static DataRowCollection History(DateTime dtFrom, DateTime dtTo, string strName)
         {
-            return ((DataSet)Db("LoadNzbInfos", dtFrom, dtTo, strName)).Tables["Nzb"].Rows;
+            return Db.LoadNzbInfos(dtFrom, dtTo, strName).Tables["Nzb"].Rows;
         }
 
         [Fact]
@@ -61,21 +55,21 @@ namespace ProgramTests
             int iFirst = SaveNzb("Holiday.Pictures");
             int iSecond = SaveNzb("Other.Files");
             Assert.True(iFirst > 0 && iSecond > iFirst);
-            Db("UpdateNzbDateDownloadEnded", iFirst, DateTime.Now);
-            Db("InsertLog", iFirst, EnumTypeLog.TYPE_LOG_INFO, "a.bin", EnumLogger.LOGGER_THREAD_DECODER, "decoded");
-            Db("InsertLog", iFirst, EnumTypeLog.TYPE_LOG_ERROR, "b.bin", EnumLogger.LOGGER_THREAD_NNTP, "missing");
+            Db.UpdateNzbDateDownloadEnded(iFirst, DateTime.Now);
+            Db.InsertLog(iFirst, EnumTypeLog.TYPE_LOG_INFO, "a.bin", EnumLogger.LOGGER_THREAD_DECODER, "decoded");
+            Db.InsertLog(iFirst, EnumTypeLog.TYPE_LOG_ERROR, "b.bin", EnumLogger.LOGGER_THREAD_NNTP, "missing");
 
             DataRowCollection rows = History(DateTime.Now, DateTime.Now, "");
             Assert.Equal(2, rows.Count);
             rows = History(DateTime.Now.AddDays(-30), DateTime.Now, "HOLIDAY");
             Assert.Single(rows);
             Assert.NotEqual(DBNull.Value, rows[0]["Nzb_DateDownloadEnded"]);
-            Assert.Equal(2, ((DataSet)Db("GetNzbLogs", (long)iFirst)).Tables["Logs"].Rows.Count);
+            Assert.Equal(2, Db.GetNzbLogs(iFirst).Tables["Logs"].Rows.Count);
 
-            Db("DeleteNzbAndLogs", (long)iFirst);
+            Db.DeleteNzbAndLogs(iFirst);
             Assert.Single(History(DateTime.Now, DateTime.Now, ""));
-            Assert.Empty(((DataSet)Db("GetNzbLogs", (long)iFirst)).Tables["Logs"].Rows);
-            Db("PurgeNzbAndLogs");
+            Assert.Empty(Db.GetNzbLogs(iFirst).Tables["Logs"].Rows);
+            Db.PurgeNzbAndLogs();
             Assert.Empty(History(DateTime.Now, DateTime.Now, ""));
         }
 
@@ -93,8 +87,8 @@ namespace ProgramTests
         {
             int iNzb = SaveNzb("Filtered");
             foreach (EnumTypeLog eType in Enum.GetValues(typeof(EnumTypeLog)))
-                Db("InsertLog", iNzb, eType, "", EnumLogger.LOGGER_THREAD_PAR2UNRAR, eType.ToString());
-            DataTable dtLogs = ((DataSet)Db("GetNzbLogs", (long)iNzb)).Tables["Logs"];
+                Db.InsertLog(iNzb, eType, "", EnumLogger.LOGGER_THREAD_PAR2UNRAR, eType.ToString());
+            DataTable dtLogs = Db.GetNzbLogs(iNzb).Tables["Logs"];
 
             Assert.Equal(4, dtLogs.Select(Filter(true, true, true, true)).Length);
             Assert.Null(Filter(false, false, false, false));

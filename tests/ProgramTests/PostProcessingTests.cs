@@ -47,11 +47,7 @@ namespace ProgramTests
             Directory.CreateDirectory(_strDlDir);
 
             // a database of its own (logs), no server
-            FormCyveTia._bIsAppliPortable = true;
-            CManageDatabase oDb = CManageDatabase.GetCyveTiaManageDb();
-            typeof(CManageDatabase).GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(_strRoot, "CyveTia.db"));
-            oDb.InitializeDatabase();
+            TestDatabase.Use(Path.Combine(_strRoot, "CyveTia.db"));
             CManageServers.getInstance().loadServers();
             CSynchroTaskList.GetSynchroTaskListObject().GlacialTaskList = new GlacialList();
             CSynchroTaskList.GetSynchroTaskListObject().GlacialTaskListResume = new GlacialList();

@@ -40,12 +40,8 @@ namespace ProgramTests
             oConf.AutoPar2Unrar = false;
             Directory.CreateDirectory(oConf.CacheDir);
 
-            FormCyveTia._bIsAppliPortable = true;
             FormCyveTia._resourceManager = new System.Resources.ResourceManager("NewsFire.String", typeof(FormCyveTia).Assembly);
-            CManageDatabase oDb = CManageDatabase.GetCyveTiaManageDb();
-            typeof(CManageDatabase).GetField("_strDatabaseDir", BindingFlags.NonPublic | BindingFlags.Static)
-                .SetValue(null, Path.Combine(_strRoot, "CyveTia.db"));
-            oDb.InitializeDatabase();
+            CManageDatabase oDb = TestDatabase.Use(Path.Combine(_strRoot, "CyveTia.db"));
             oDb.InsertNewServer("127.0.0.1", 119, 2, "tester", "secret", "inn", false, Color.Blue);
             CManageServers.getInstance().loadServers();
             _oServer = (CServer)oDb.GetAllServers()[0];
