@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using NewsFire;
 using NewsFire.Data;
 using NewsFire.Utils;
@@ -9,7 +10,7 @@ using Xunit;
 
 namespace ProgramTests
 {
-    /// <summary>The rules the dialogs rest on: preferences saved and read back, the shutdown action, the update check.</summary>
+    /// <summary>The rules the dialogs rest on: preferences saved and read back, the scheduled shutdown action, the update check.</summary>
     public class DialogTests
     {
         private static object ValueFor(PropertyInfo oProp, int i)
@@ -49,20 +50,37 @@ namespace ProgramTests
             }
         }
 
+        [DllImport("libc")] private static extern int dup(int iFd);
+        [DllImport("libc")] private static extern int dup2(int iFd, int iFd2);
+        [DllImport("libc")] private static extern int close(int iFd);
+
         [Fact]
-        public void ConfigureShutdownRunsTheActionAndKeepsTheMode()
+        public void ScheduledActionReachesThePowerCall()
         {
-            // The power calls go to the Win32 stand-in, which records the request and powers nothing off.
-            foreach (CShutdown.EShutdownMode eMode in new[] { CShutdown.EShutdownMode.Shutdown, CShutdown.EShutdownMode.Suspend })
+            // The Win32 stand-in writes each power request it receives on stderr, read back here from a file.
+            string strFile = Path.GetTempFileName();
+            int iSavedStderr = dup(2);
+            using (FileStream oFile = new FileStream(strFile, FileMode.Create))
             {
-                CShutdown oShutdown = new CShutdown();
-                oShutdown.ShutdownType = CShutdown.EShutdownType.ShutdownAtDownloadsEnd;
-                oShutdown.ShutdownMode = eMode;
-                FormShutdownConfirm.configureShutdown(oShutdown, null);
-                // CManageThreads reads the mode afterwards to decide whether to restart its threads.
-                Assert.Equal(eMode, oShutdown.ShutdownMode);
-                Assert.Equal(CShutdown.EShutdownType.ShutdownAtDownloadsEnd, oShutdown.ShutdownType);
+                dup2((int)oFile.SafeFileHandle.DangerousGetHandle(), 2);
+                try
+                {
+                    foreach (CShutdown.EShutdownMode eMode in new[] { CShutdown.EShutdownMode.Shutdown, CShutdown.EShutdownMode.Suspend, CShutdown.EShutdownMode.Hibernate })
+                    {
+                        FormShutdownConfirm.configureShutdown(new CShutdown { ShutdownMode = eMode }, null);
+                    }
+                }
+                finally
+                {
+                    dup2(iSavedStderr, 2);
+                    close(iSavedStderr);
+                }
             }
+            string strRequests = File.ReadAllText(strFile);
+            File.Delete(strFile);
+            Assert.Contains("ExitWindowsEx(flags=0x5,", strRequests);
+            Assert.Contains("SetSuspendState(hibernate=0,", strRequests);
+            Assert.Contains("SetSuspendState(hibernate=1,", strRequests);
         }
 
         [Fact]

@@ -141,6 +141,9 @@ namespace ProgramTests
             File.WriteAllText(Path.Combine(_strDlDir, "readme.nfo"), "release notes");
             Run(_strDlDir, "par2", "c -q -s4000 -r10 set.par2 archive.7z.001 archive.7z.002 archive.7z.003 movie.avi.001 movie.avi.002 readme.nfo");
             Damage(Path.Combine(_strDlDir, "archive.7z.002"));
+            // a later volume and a later part without their first ones: nothing extracts or joins them
+            File.WriteAllBytes(Path.Combine(_strDlDir, "other.7z.004"), RandomBytes(3000, 5));
+            File.WriteAllBytes(Path.Combine(_strDlDir, "lone.bin.002"), RandomBytes(3000, 6));
             CNzbFiles oNzb = MakeNzb();
 
             Start(oNzb);
@@ -148,8 +151,9 @@ namespace ProgramTests
 
             Assert.Equal(tabArchived, File.ReadAllBytes(Path.Combine(_strExtractDir, "data.bin")));
             Assert.Equal(tabMovie, File.ReadAllBytes(Path.Combine(_strExtractDir, "movie.avi")));
-            // the .nfo went with the other loose files, then was deleted as a listed extension
-            Assert.Equal(new[] { "data.bin", "movie.avi" }, Directory.GetFiles(_strExtractDir).Select(Path.GetFileName).OrderBy(s => s).ToArray());
+            // the .nfo went with the other loose files, then was deleted as a listed extension; the
+            // unprocessed volume and part are kept
+            Assert.Equal(new[] { "data.bin", "lone.bin.002", "movie.avi", "other.7z.004" }, Directory.GetFiles(_strExtractDir).Select(Path.GetFileName).OrderBy(s => s).ToArray());
             Assert.False(Directory.Exists(_strDlDir));
             string[] tabLogs = Logs(oNzb);
             Assert.Contains(CThreadPar2Unrar.GetPar2Info(0), tabLogs);

@@ -34,8 +34,10 @@ namespace NewsFire
 
         // Premier volume d'une archive : .part1.rar, .rar (hors .partN.rar), .7z, .7z.001, .zip
         private static Regex _regexFirstVolume = new Regex(@"(\.part0*1\.rar|(?<!\.part\d+)\.rar|\.7z|\.7z\.0*1|\.zip)$", RegexOptions.IgnoreCase);
-        // Fichiers consommés par le traitement (archives, volumes, par2, parties découpées, sauvegardes par2)
-        private static Regex _regexTreatedFile = new Regex(@"\.(par2|rar|r\d\d+|7z|zip|z\d\d+|\d+|xtm|yct)$", RegexOptions.IgnoreCase);
+        // Volume ou partie d'un ensemble : nom de l'ensemble + .partN.rar, .rar, .rNN, .7z, .7z.NNN, .zip, .zNN, .NNN, .NNN.xtm, .NNN.yct
+        private static Regex _regexVolume = new Regex(@"^(?<set>.+?)(\.part\d+\.rar|\.rar|\.r\d\d+|\.7z(\.\d+)?|\.zip|\.z\d\d+|\.\d+(\.xtm|\.yct)?)$", RegexOptions.IgnoreCase);
+        // Ensembles réellement extraits ou réassemblés pour le NZB en cours : leurs volumes et parties peuvent être supprimés
+        private ArrayList _arrTreatedSets = new ArrayList();
 
         private CManageThreads _oManageThreads;
         private GLItem _oStatusRow;
@@ -167,9 +169,11 @@ namespace NewsFire
                 bOk = (iRet == 0);
                 if (bOk)
                 {
+                    // les par2 et les sauvegardes (fichier.1) que par2 a faites des fichiers réparés
                     foreach (string strFile in Directory.GetFiles(strDlDir))
                     {
-                        if (strFile.EndsWith(".par2", StringComparison.OrdinalIgnoreCase))
+                        if (strFile.EndsWith(".par2", StringComparison.OrdinalIgnoreCase)
+                            || Regex.IsMatch(strFile, @"\.\d+$") && File.Exists(Path.ChangeExtension(strFile, null)))
                         {
                             File.Delete(strFile);
                         }
@@ -179,6 +183,7 @@ namespace NewsFire
 
             string[] tabFiles = Directory.GetFiles(strDlDir);
             Array.Sort(tabFiles);
+            _arrTreatedSets.Clear();
 
             // 2. extraction des archives
             for (int i = 0; bOk && i < tabFiles.Length; i++)
@@ -205,15 +210,15 @@ namespace NewsFire
                 return true;
             }
 
-            // 4. suppression du dossier de téléchargement : les fichiers qui n'étaient ni archives,
-            // ni par2, ni parties vont d'abord dans le dossier d'extraction
+            // 4. suppression du dossier de téléchargement : les fichiers autres que les par2 et les
+            // volumes ou parties extraits ou réassemblés vont d'abord dans le dossier d'extraction
             if (oConf.AutoDelDlFolder)
             {
                 Directory.CreateDirectory(strExtractDir);
                 foreach (string strFile in Directory.GetFiles(strDlDir))
                 {
                     string strDest = Path.Combine(strExtractDir, Path.GetFileName(strFile));
-                    if (!_regexTreatedFile.IsMatch(strFile))
+                    if (!strFile.EndsWith(".par2", StringComparison.OrdinalIgnoreCase) && !_arrTreatedSets.Contains(GetSetName(strFile)))
                     {
                         // le fichier d'un téléchargement précédent (refaire) est remplacé
                         File.Delete(strDest);
@@ -337,6 +342,7 @@ namespace NewsFire
                 return false;
             }
             Log(oNzb, EnumTypeLog.TYPE_LOG_INFO, strFilename, GetString("ExtractionSuccessfull"));
+            _arrTreatedSets.Add(GetSetName(strArchive));
             return true;
         }
 
@@ -358,7 +364,17 @@ namespace NewsFire
                 return false;
             }
             Log(oNzb, EnumTypeLog.TYPE_LOG_INFO, strFilename, GetString("UnsplitSuccessful"));
+            _arrTreatedSets.Add(GetSetName(strFirstPart));
             return true;
+        }
+
+        /// <summary>
+        /// Nom (en minuscules) de l'ensemble dont le fichier est un volume ou une partie, null sinon
+        /// </summary>
+        private static string GetSetName(string strFile)
+        {
+            Match oMatch = _regexVolume.Match(Path.GetFileName(strFile));
+            return oMatch.Success ? oMatch.Groups["set"].Value.ToLowerInvariant() : null;
         }
 
         /// <summary>

@@ -536,13 +536,6 @@ namespace NewsFire
 
             // get the path name.
             string[] astrDragDropFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
-            // Sur l'onglet Poster (liste non verrouillée), les fichiers déposés sont à poster
-            if (tabControls.SelectedTab == tabPagePoster)
-            {
-                if (!_oPosterManager.IsUploadBegin())
-                    AddFilesToPost(new System.Collections.ArrayList(astrDragDropFiles));
-                return;
-            }
             foreach (string strDragDropFile in astrDragDropFiles)
             {
                 if (Path.GetExtension(strDragDropFile).ToLower() == ".nzb")

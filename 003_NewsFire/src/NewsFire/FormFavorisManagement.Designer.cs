@@ -11,8 +11,6 @@ namespace NewsFire
         private System.Windows.Forms.TextBox textBoxLabel;
         private System.Windows.Forms.Label labelUrl;
         private System.Windows.Forms.TextBox textBoxUrl;
-        private System.Windows.Forms.Button buttonUp;
-        private System.Windows.Forms.Button buttonDown;
         private System.Windows.Forms.Button buttonDelete;
         private System.Windows.Forms.Button buttonOk;
         private System.Windows.Forms.Button buttonCancel;
@@ -43,8 +41,6 @@ namespace NewsFire
             this.textBoxLabel = new System.Windows.Forms.TextBox();
             this.labelUrl = new System.Windows.Forms.Label();
             this.textBoxUrl = new System.Windows.Forms.TextBox();
-            this.buttonUp = new System.Windows.Forms.Button();
-            this.buttonDown = new System.Windows.Forms.Button();
             this.buttonDelete = new System.Windows.Forms.Button();
             this.buttonOk = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
@@ -89,27 +85,9 @@ namespace NewsFire
             this.textBoxUrl.TabIndex = 7;
             this.textBoxUrl.TextChanged += new System.EventHandler(this.textBox_TextChanged);
             // 
-            // buttonUp
-            // 
-            this.buttonUp.Location = new System.Drawing.Point(333, 12);
-            this.buttonUp.Name = "buttonUp";
-            this.buttonUp.Size = new System.Drawing.Size(75, 25);
-            this.buttonUp.TabIndex = 1;
-            this.buttonUp.UseVisualStyleBackColor = true;
-            this.buttonUp.Click += new System.EventHandler(this.buttonUp_Click);
-            // 
-            // buttonDown
-            // 
-            this.buttonDown.Location = new System.Drawing.Point(333, 43);
-            this.buttonDown.Name = "buttonDown";
-            this.buttonDown.Size = new System.Drawing.Size(75, 25);
-            this.buttonDown.TabIndex = 2;
-            this.buttonDown.UseVisualStyleBackColor = true;
-            this.buttonDown.Click += new System.EventHandler(this.buttonDown_Click);
-            // 
             // buttonDelete
             // 
-            this.buttonDelete.Location = new System.Drawing.Point(333, 84);
+            this.buttonDelete.Location = new System.Drawing.Point(333, 12);
             this.buttonDelete.Name = "buttonDelete";
             this.buttonDelete.Size = new System.Drawing.Size(75, 25);
             this.buttonDelete.TabIndex = 3;
@@ -145,8 +123,6 @@ namespace NewsFire
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.buttonDelete);
-            this.Controls.Add(this.buttonDown);
-            this.Controls.Add(this.buttonUp);
             this.Controls.Add(this.textBoxUrl);
             this.Controls.Add(this.labelUrl);
             this.Controls.Add(this.textBoxLabel);

@@ -6,7 +6,7 @@ using NewsFire.Utils;
 namespace NewsFire
 {
     /// <summary>
-    /// Gestion des favoris du navigateur : renommer, changer l'adresse, ordonner, supprimer.
+    /// Gestion des favoris du navigateur : renommer, changer l'adresse, supprimer.
     /// La liste n'est enregistrée (SetFavorisList) que sur OK.
     /// </summary>
     public partial class FormFavorisManagement : Form
@@ -39,8 +39,6 @@ namespace NewsFire
                 this.Text = resourceManager.GetString("BrowserManageFav");
                 this.labelLabel.Text = resourceManager.GetString("FavorisLabel");
                 this.labelUrl.Text = resourceManager.GetString("FavorisUrl");
-                this.buttonUp.Text = resourceManager.GetString("FavorisUp");
-                this.buttonDown.Text = resourceManager.GetString("FavorisDown");
                 this.buttonDelete.Text = resourceManager.GetString("FavorisDelete");
                 this.buttonOk.Text = resourceManager.GetString("Ok");
                 this.buttonCancel.Text = resourceManager.GetString("Cancel");
@@ -63,8 +61,6 @@ namespace NewsFire
             textBoxUrl.Text = (oFavoris == null) ? "" : oFavoris.Value;
             _bIsLoadingSelection = false;
             textBoxLabel.Enabled = textBoxUrl.Enabled = buttonDelete.Enabled = (oFavoris != null);
-            buttonUp.Enabled = listBoxFavoris.SelectedIndex > 0;
-            buttonDown.Enabled = oFavoris != null && listBoxFavoris.SelectedIndex < listBoxFavoris.Items.Count - 1;
         }
 
         private void textBox_TextChanged(object sender, EventArgs e)
@@ -81,25 +77,6 @@ namespace NewsFire
             _bIsLoadingSelection = true;
             listBoxFavoris.Items[iIdx] = oFavoris;
             _bIsLoadingSelection = false;
-        }
-
-        private void MoveSelected(int iOffset)
-        {
-            int iIdx = listBoxFavoris.SelectedIndex;
-            object oFavoris = listBoxFavoris.Items[iIdx];
-            listBoxFavoris.Items.RemoveAt(iIdx);
-            listBoxFavoris.Items.Insert(iIdx + iOffset, oFavoris);
-            listBoxFavoris.SelectedIndex = iIdx + iOffset;
-        }
-
-        private void buttonUp_Click(object sender, EventArgs e)
-        {
-            MoveSelected(-1);
-        }
-
-        private void buttonDown_Click(object sender, EventArgs e)
-        {
-            MoveSelected(1);
         }
 
         private void buttonDelete_Click(object sender, EventArgs e)

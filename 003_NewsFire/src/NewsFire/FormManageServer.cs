@@ -176,7 +176,6 @@ namespace NewsFire
             // buttonOk
             // 
             this.buttonOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOk.Location = new System.Drawing.Point(351, 376);
             this.buttonOk.Name = "buttonOk";
             this.buttonOk.Size = new System.Drawing.Size(75, 25);
@@ -940,8 +939,8 @@ namespace NewsFire
             //On vérifie que l'utilisateur n'a pas simplement oublié de saisir un truc
             if (this.CheckConfiguration() == false)
             {
-                // buttonOk has DialogResult.OK, so the form would close after this handler.
-                // Setting None keeps it open so the user can fix the flagged fields.
+                // The form closes only when this handler sets DialogResult.OK (a DialogResult on
+                // buttonOk would close it under Mono before this check), so the user can fix the flagged fields.
                 this.DialogResult = DialogResult.None;  //Ne pas sortir de la boîte de dialogue
                 return;
             }
@@ -1021,6 +1020,7 @@ namespace NewsFire
                     oManageDatabase.ResetServerCounter(oServer);
                 }
             }
+            this.DialogResult = DialogResult.OK;
         }
 
         private void panelColor_Click(object sender, EventArgs e)

@@ -1168,7 +1168,7 @@ namespace NewsFire.Utils
                 oDbCmd = oDbConn.CreateCommand();
 
                 // Requête
-                oDbCmd.CommandText = "SELECT fav_label,fav_value FROM Favoris ORDER BY fav_id";
+                oDbCmd.CommandText = "SELECT fav_label,fav_value FROM Favoris ORDER BY fav_label";
 
                 oDbReader = oDbCmd.ExecuteReader();
                 while (oDbReader.Read())
