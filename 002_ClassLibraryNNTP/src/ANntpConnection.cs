@@ -466,7 +466,11 @@ namespace ClassLibraryNNTP
                 int iNbCarDl = _stream.Read(lectureChar, 0, 1);
 
                 // Le serveur a fermé la connexion
-                if (iNbCarDl != 1) break;
+                if (iNbCarDl != 1)
+                {
+                    if (iNbBytes == 0) throw (new CNntpException("Error : Connection closed by server", Properties.Resources.TYPE_ERR_NOT_CONNECTED));
+                    break;
+                }
 
                 // Agrandit le tampon pour les lignes plus longues que sa taille actuelle
                 if (iNbBytes == tabBuffer.Length)
@@ -590,6 +594,13 @@ namespace ClassLibraryNNTP
             {
                 _iIdxTimerDl++;
                 if (_iIdxTimerDl == C_TabSpeedDownload_Length) _iIdxTimerDl = 0;
+            }
+
+            if (strResponse.Length == 0)
+            {
+                _stopWatchDlBin.Stop();
+                _timerMsgHandler.Enabled = false;
+                throw (new CNntpException("Error : Connection closed by server", Properties.Resources.TYPE_ERR_NOT_CONNECTED));
             }
 
             byte[] bytResponse = iso_8859_1.GetBytes(strResponse);
@@ -1332,6 +1343,7 @@ namespace ClassLibraryNNTP
                     Encoding myEncoding = Encoding.GetEncoding(1252);
                     return (myEncoding.GetBytes(strBody));
                 }
+                if (_strMsg.StartsWith("..")) _strMsg = _strMsg.Substring(1);
                 strBody += _strMsg;
             } while (QuickStop == false);
 
@@ -1382,6 +1394,7 @@ namespace ClassLibraryNNTP
                     _strMsg = "";
                     return (myEncoding.GetBytes(strBody));
                 }
+                if (_strMsg.StartsWith("..")) _strMsg = _strMsg.Substring(1);
                 strBody += _strMsg;
             } while (QuickStop == false);
 

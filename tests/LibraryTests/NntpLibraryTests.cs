@@ -2,7 +2,10 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using ClassLibraryNNTP;
 using ClassLibraryNNTP.NZBParser;
 using ClassLibraryNNTP.SegmentDecoder;
@@ -73,6 +76,35 @@ namespace LibraryTests
             CNntpFacade oNntp = Connect("tester", "wrong", out eStatus);
             Assert.Equal(CNntpFacade.ConnectStatus.ErrCmd, eStatus);
             Assert.StartsWith("481", oNntp.LastErrorMessage);
+        }
+
+        [Fact]
+        public void ServerClosingTheConnectionInAListEndsTheCommand()
+        {
+            // a server that greets, answers HELP, and closes the connection after the first line of LIST
+            TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
+            oListener.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient oClient = oListener.AcceptTcpClient())
+                using (StreamReader oIn = new StreamReader(oClient.GetStream(), Encoding.ASCII))
+                using (StreamWriter oOut = new StreamWriter(oClient.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    oOut.WriteLine("200 closing server");
+                    while (!oIn.ReadLine().StartsWith("LIST"))
+                        oOut.Write("100 help\r\n.\r\n");
+                    oOut.WriteLine("215 list follows");
+                }
+            });
+            CNntpFacade oNntp = new CNntpFacade();
+            oNntp.ServerName = "127.0.0.1";
+            oNntp.ServerPort = ((IPEndPoint)oListener.LocalEndpoint).Port;
+            Assert.Equal(CNntpFacade.ConnectStatus.Ok, oNntp.Connect(ANntpConnection.C_DefaultTimout));
+
+            Task<CNntpFacade.CmdStatus> oList = Task.Run(() => { ArrayList arrGroups; return oNntp.CmdGroupList(out arrGroups); });
+            Assert.True(oList.Wait(10000), "LIST still waits for its end after the server closed");
+            Assert.Equal(CNntpFacade.CmdStatus.Error, oList.Result);
+            oListener.Stop();
         }
 
         /// <summary>

@@ -167,6 +167,22 @@ namespace ProgramTests
         }
 
         [Fact]
+        public void BodyCutOffByTheServerIsFetchedAgain()
+        {
+            using (CLackingServer oCutting = new CLackingServer(false) { ArticleDir = _strRoot })
+            {
+                InsertServer(oCutting.Port, 1, "", "", "cutting");
+                StartManager();
+                byte[] tabData = RandomBytes(30000, 4);
+
+                Download(PostFile("cut.bin", tabData, 10000, null), "cut");
+
+                Assert.Equal(4, oCutting.BodyRequests);
+                Assert.Equal(tabData, File.ReadAllBytes(Path.Combine(CCyveTiaConfigurationDB.getInstance().DownloadDir, "cut", "cut.bin")));
+            }
+        }
+
+        [Fact]
         public void AbortedConnectionPutsItsSegmentBackInTheQueue()
         {
             using (CLackingServer oStalling = new CLackingServer(true))
@@ -228,13 +244,15 @@ namespace ProgramTests
 
         /// <summary>
         /// A news server that has no article: it greets, answers HELP and GROUP, and answers BODY
-        /// with 430 (or, stalling, never).
+        /// with 430 (or, stalling, never). Given an ArticleDir, it cuts off its first BODY after one
+        /// line and then serves the articles written there.
         /// </summary>
         private class CLackingServer : IDisposable
         {
             private readonly TcpListener _oListener = new TcpListener(IPAddress.Loopback, 0);
             private readonly bool _bStall;
             public int BodyRequests;
+            public string ArticleDir;
 
             public int Port { get { return ((IPEndPoint)_oListener.LocalEndpoint).Port; } }
 
@@ -264,7 +282,7 @@ namespace ProgramTests
                 {
                     using (oClient)
                     using (StreamReader oIn = new StreamReader(oClient.GetStream(), Encoding.ASCII))
-                    using (StreamWriter oOut = new StreamWriter(oClient.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                    using (StreamWriter oOut = new StreamWriter(oClient.GetStream(), Encoding.GetEncoding("iso-8859-1")) { AutoFlush = true, NewLine = "\r\n" })
                     {
                         oOut.WriteLine("200 lacking server");
                         string strLine;
@@ -275,9 +293,15 @@ namespace ProgramTests
                             else if (strCmd == "GROUP") oOut.WriteLine("211 0 0 0 " + strLine.Substring(6));
                             else if (strCmd == "BODY")
                             {
-                                Interlocked.Increment(ref BodyRequests);
+                                int iRequest = Interlocked.Increment(ref BodyRequests);
                                 if (_bStall) Thread.Sleep(Timeout.Infinite);
-                                oOut.WriteLine("430 no such article");
+                                if (ArticleDir == null) oOut.WriteLine("430 no such article");
+                                else if (iRequest == 1) { oOut.Write("222 body follows\r\n=ybegin part=1\r\n"); return; }
+                                else
+                                {
+                                    string strArticle = File.ReadAllText(Path.Combine(ArticleDir, strLine.Split('<', '>')[1]), Encoding.GetEncoding("iso-8859-1"));
+                                    oOut.Write("222 body follows\r\n" + strArticle.Substring(strArticle.IndexOf("\r\n\r\n") + 4));
+                                }
                             }
                             else if (strCmd == "QUIT") { oOut.WriteLine("205 bye"); return; }
                             else oOut.WriteLine("500 what?");
