@@ -305,6 +305,7 @@ namespace ClassLibraryNNTP{
 			
 			// A previous connection that is still open is closed first. One whose socket is
 			// already down is simply replaced below.
+			_bIsConnected = false;
 			if (_oNntpConnection != null) 
             {
 				if (_oNntpConnection.IsTcpConnected) 
