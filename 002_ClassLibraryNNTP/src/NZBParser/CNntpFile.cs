@@ -70,6 +70,7 @@ namespace ClassLibraryNNTP.NZBParser {
                 hashNumberSegment.Add(oSeg.Number, oSeg);
             }
         }
+        [XmlIgnore]
         public Hashtable HashNbSegment {
             get { return hashNumberSegment; }
             set { hashNumberSegment = value; }
@@ -209,10 +210,10 @@ namespace ClassLibraryNNTP.NZBParser {
         /// </summary>
         public bool CanConsiderFileIsComplete {
             get {
-                // Missing segments are not in this sum, so a file with any missing segment is
-                // never considered complete by this test. A file with no segments satisfies 0 == 0
+                // Missing segments are in this sum, so a file whose remaining segments are
+                // missing can be considered complete by this test. A file with no segments satisfies 0 == 0
                 // and counts as complete.
-                if ((NbSegmentsDownloadedOk + NbSegmentsCrcFailed) == GetNbSegments()) return true;
+                if ((NbSegmentsDownloadedOk + NbSegmentsCrcFailed + NbSegmentsMissing) == GetNbSegments()) return true;
                 return false;
             }
         }
