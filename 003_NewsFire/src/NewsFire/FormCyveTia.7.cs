@@ -155,7 +155,7 @@ namespace NewsFire
 					|| (e.KeyCode == System.Windows.Forms.Keys.Return))
 				{
 					string strUrl = textBoxBrowserUrl.Text.Trim();
-					if(!strUrl.ToLower().StartsWith("http://")) strUrl = "http://" + strUrl;
+					if(!strUrl.ToLower().StartsWith("http://") && !strUrl.ToLower().StartsWith("https://")) strUrl = "http://" + strUrl;
 
 					webBrowser.Url = new System.Uri(strUrl);
 					textBoxBrowserUrl.Text = strUrl;
