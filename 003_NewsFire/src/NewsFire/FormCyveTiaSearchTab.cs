@@ -242,7 +242,7 @@ namespace NewsFire
             // Enter that accepts an autocomplete suggestion does not also start a search. After a
             // failed search, the next key-up only clears the failure flag, so the Enter that
             // closed the message box does not search again.
-            if (e.KeyCode == Keys.Return && !_bIsSearchKo && _strLastSearchWord.Equals(textBoxSearch.Text))
+            if (e.KeyCode == Keys.Return && !_bIsSearchKo && _strLastSearchWord.Equals(textBoxSearch.Text) && buttonSearchSearch.Enabled)
             {
                 buttonSearchSearch_Click(null, null);
             }
