@@ -665,7 +665,8 @@ namespace NewsFire
             }
 
             //Vérification que la valeur n'est pas vide
-            if (this.textBoxPort.Text.Trim().Equals("") || 0 == Int32.Parse(this.textBoxPort.Text))
+            Int32 port = 0;
+            if (this.textBoxPort.Text.Trim().Equals("") || !Int32.TryParse(this.textBoxPort.Text, out port) || 0 == port)
             {
                 // An empty port or a zero falls back to 119 whatever the SSL setting ("0" becomes
                 // "119").
@@ -677,15 +678,15 @@ namespace NewsFire
         }
 
         /// <summary>
-        /// Int32.TryParse on a single character succeeds only for a digit, so any other key is
-        /// swallowed.
+        /// Int32.TryParse on a single character succeeds only for a digit, so any other key except
+        /// control keys such as Backspace is swallowed.
         /// </summary>
         private void textBoxPort_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             Int32 value = 0;
 
             //Uniquement saisie des caractères numérique
-            e.Handled = !Int32.TryParse(e.KeyChar.ToString(), out value);
+            e.Handled = !Char.IsControl(e.KeyChar) && !Int32.TryParse(e.KeyChar.ToString(), out value);
         }
 
         /// <summary>
