@@ -305,11 +305,8 @@ namespace NewsFire.Http
 						strLogin = m_Login.Replace("&", "%26");
 						strLogin = strLogin.Replace("+", "%2B");
 						strLogin = strLogin.Replace("#", "%23");
-						string strPass = m_Password.Replace("&", "%26");
-						strPass = strPass.Replace("+", "%2B");
-						strPass = strPass.Replace("#", "%23");
 						strVal = "<META http-equiv=\"refresh\" content=\"1; URL=../CyveTia.html?login=" 
-							+ strLogin + "&passwd=" + strPass + "\">";
+							+ strLogin + "\">";
 						stWrite.Write(strVal);
 						stWrite.Flush();
 						return true;
