@@ -18,6 +18,8 @@ namespace ProgramTests
     public class StartTests : IDisposable
     {
         private readonly string _strDir = Path.Combine(Path.GetTempPath(), "cyvetia-start-" + Guid.NewGuid().ToString("N"));
+        // the user's folder, where the default folders go, holds an apostrophe
+        private readonly string _strHome;
         private Process _oFirst;
 
         public StartTests()
@@ -31,6 +33,7 @@ namespace ProgramTests
             }
             string strConfig = Path.Combine(_strDir, "CyveTia.exe.config");
             File.WriteAllText(strConfig, File.ReadAllText(strConfig).Replace("key=\"Portable\" value=\"false\"", "key=\"Portable\" value=\"true\""));
+            _strHome = Directory.CreateDirectory(Path.Combine(_strDir, "o'home")).FullName;
         }
 
         public void Dispose()
@@ -43,6 +46,7 @@ namespace ProgramTests
         {
             ProcessStartInfo oInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(_strDir, "CyveTia.exe") + "\" " + strArgs);
             oInfo.UseShellExecute = false;
+            oInfo.EnvironmentVariables["HOME"] = _strHome;
             oInfo.WorkingDirectory = _strDir;
             return Process.Start(oInfo);
         }
@@ -93,6 +97,7 @@ namespace ProgramTests
             // first start: the database is created beside the exe (portable)
             _oFirst = Start("");
             Assert.True(WaitFor(() => File.Exists(Path.Combine(_strDir, "CyveTia.db")) && "fr-FR".Equals(Query("SELECT conf_value FROM Configuration WHERE conf_label='language'")) && IsListening(), 60), "database created");
+            Assert.Equal(Path.Combine(_strHome, FormCyveTia._strAppTitle, "DOWNLOAD"), Query("SELECT conf_value FROM Configuration WHERE conf_label='downloaddir'"));
             Stop(_oFirst);
             Query("UPDATE Configuration SET conf_value='false' WHERE conf_label='checkopenextractinfolder'");
 

@@ -193,15 +193,14 @@ namespace NewsFire.Utils
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'version','" + CAssemblyInfos.GetAssemblyInfos().AssemblyVersion + "');";
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'language','fr-FR');";
             // The default folders all hang off the user's Documents folder in a subfolder named
-            // after the application title. These values are not quoted, so a path containing an
-            // apostrophe breaks the batch.
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'cachedir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() +
+            // after the application title. An apostrophe in the path is doubled for SQL.
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'cachedir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''") +
                 Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "CACHE');";
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'downloaddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() +
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'downloaddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''") +
                 Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "DOWNLOAD');";
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'extracteddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() +
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'extracteddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''") +
                 Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "EXTRACTED');";
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString()
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''")
                 + Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "AUTOIMPORT');";
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportenabled','false');";
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'separatedownloadfolders','true');";
@@ -400,7 +399,7 @@ namespace NewsFire.Utils
             int iAppliVersion = Convert.ToInt32(CAssemblyInfos.GetAssemblyInfos().AssemblyVersion.Replace(".", ""));
 
             // version 470
-            if (iDbVersion <= 460)
+            if (iDbVersion <= 470)
             {
                 // This assignment is overwritten by the out parameter of the call below, which
                 // always sets 480.
@@ -620,7 +619,7 @@ namespace NewsFire.Utils
                 // The two settings go in one transaction, so if one label already exists neither
                 // insert is applied.
                 oDbCmd.CommandText = "BEGIN;";
-                oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString()
+                oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''")
                     + Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "AUTOIMPORT');";
                 oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportenabled','false');";
                 oDbCmd.CommandText += "END;";
