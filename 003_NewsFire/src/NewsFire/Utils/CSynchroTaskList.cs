@@ -1089,21 +1089,24 @@ namespace NewsFire.Utils
             if (arrFiles == null || arrFiles.Count == 0)
                 return;
 
-            _oGlacialTaskList.BeginUpdate();
-
-            foreach (CNntpFile oNntpFile in arrFiles)
+            lock (_oSynchro)
             {
-                GLItem oItem = (GLItem)_oHashFile_GLItems[oNntpFile];
+                _oGlacialTaskList.BeginUpdate();
 
-                if (oItem != null)
+                foreach (CNntpFile oNntpFile in arrFiles)
                 {
-                    _oHashFile_GLItems.Remove(oNntpFile);
-                    _oGlacialTaskList.Items.Remove(oItem);
-                }
-            }
+                    GLItem oItem = (GLItem)_oHashFile_GLItems[oNntpFile];
 
-            _oGlacialTaskList.EndUpdate();
-            _oGlacialTaskList.Refresh();
+                    if (oItem != null)
+                    {
+                        _oHashFile_GLItems.Remove(oNntpFile);
+                        _oGlacialTaskList.Items.Remove(oItem);
+                    }
+                }
+
+                _oGlacialTaskList.EndUpdate();
+                _oGlacialTaskList.Refresh();
+            }
         }
         #endregion
 
