@@ -41,10 +41,10 @@ namespace NewsFire
 		//========================================================================================================================
 		private void textBoxMaxLines_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			// Tests one typed character at a time, so only the digits 0-9 get through. Backspace
-			// and other control keys are blocked too, since they do not parse as an int.
+			// Tests one typed character at a time, so only the digits 0-9 and control keys such as
+			// Backspace get through.
 			int nNumber = 0;
-			e.Handled = !int.TryParse(e.KeyChar.ToString(), out nNumber);
+			e.Handled = !Char.IsControl(e.KeyChar) && !int.TryParse(e.KeyChar.ToString(), out nNumber);
 		}
 
 		#endregion
