@@ -9,4 +9,4 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 # the exe path is given in full: the program finds its folder from it
-exec mono "$(pwd)/003_NewsFire/bin/Debug/net48/CyveTia.exe" "${ARGS[@]}"
+exec mono "$(pwd)/NewsFire/bin/Debug/net48/CyveTia.exe" "${ARGS[@]}"

@@ -1,5 +1,5 @@
 // Stand-in for the event data types of the Schematrix unrar.dll wrapper, named by
-// 003_NewsFire/src/Schematrix/Delegates.cs. No member of them is read anywhere.
+// NewsFire/src/Schematrix/Delegates.cs. No member of them is read anywhere.
 using System;
 
 namespace Schematrix
