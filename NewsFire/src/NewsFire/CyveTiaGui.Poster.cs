@@ -777,7 +777,7 @@ namespace NewsFire
 			{
 				// Estimates 128 bytes per line, e.g. 3000 lines × 128 = 384000 bytes per segment.
 				// The label is cleared if the text does not parse.
-				int nSegSize = Convert.ToInt32(textBoxMaxLines.Text) * 128;
+				int nSegSize = Convert.ToInt32(textBoxMaxLines.Text) * CYEncEncoder.C_LineLength;
 				labelSegmentSizeInfos.Text = "(" + ConvertBytesToPreferedUnit(nSegSize) + _resourceManager.GetString("PerSegment") + ")";
 			}
 			catch (Exception)
@@ -1073,7 +1073,7 @@ namespace NewsFire
 			{
 				// Uses the same 128 bytes per line estimate as the segment size label, so the
 				// repair blocks line up with the segment size.
-				maxSegSize = Convert.ToInt32(textBoxMaxLines.Text) * 128;
+				maxSegSize = Convert.ToInt32(textBoxMaxLines.Text) * CYEncEncoder.C_LineLength;
 			}
 			catch (Exception ex)
 			{

@@ -211,7 +211,7 @@ namespace NewsFire
 
                 // Polls every 3000 ms; the handler runs on a thread-pool thread, not on the UI
                 // thread.
-                _timerAutoImport = new System.Timers.Timer(3000);
+                _timerAutoImport = new System.Timers.Timer(C_TimerIntervalAutoImport);
                 _timerAutoImport.Elapsed += new ElapsedEventHandler(OnTimedElapsedAutoImport);
                 _timerAutoImport.Enabled = true;
             }

@@ -93,7 +93,7 @@ namespace NewsFire
             {
                 _oCyveTiaSettings.PosterMaxNbLines = Int32.Parse(textBoxMaxLines.Text);
             }
-            catch (Exception) { _oCyveTiaSettings.PosterMaxNbLines = C_TimerIntervalAutoImport; }
+            catch (Exception) { _oCyveTiaSettings.PosterMaxNbLines = 3000; }
 
             _oCyveTiaSettings.PosterSubjectName = textBoxPosterSubjectName.Text.Trim();
             _oCyveTiaSettings.PosterNewsgroup = textBoxPosterGroup.Text.Trim();
@@ -397,27 +397,27 @@ namespace NewsFire
             timerNntpNzb.Enabled = true;
             timerGlacialTaskBtnReloadDel.Enabled = true;
 
-            _timerPauseDuration = new System.Timers.Timer(1000);
+            _timerPauseDuration = new System.Timers.Timer(C_TimerIntervalPauseDuration);
             _timerPauseDuration.Elapsed += new ElapsedEventHandler(OnTimedPauseDurationEvent);
             _timerPauseDuration.Enabled = false;
 
-            _timerElapsedTime = new System.Timers.Timer(1000);
+            _timerElapsedTime = new System.Timers.Timer(C_TimerIntervalElapsedTimeDuration);
             _timerElapsedTime.Elapsed += new ElapsedEventHandler(OnTimedElapsedTimeDurationEvent);
             _timerElapsedTime.Enabled = true;
 
-            _timerInfoDrives = new System.Timers.Timer(6000);
+            _timerInfoDrives = new System.Timers.Timer(C_TimerIntervalInfosDrive);
             _timerInfoDrives.Elapsed += new ElapsedEventHandler(OnTimedElapsedInfosDriveEvent);
             _timerInfoDrives.Enabled = true;
 
-            _timerRemoteNzb = new System.Timers.Timer(1500);
+            _timerRemoteNzb = new System.Timers.Timer(C_TimerIntervalRemoteNzb);
             _timerRemoteNzb.Elapsed += new ElapsedEventHandler(OnTimedElapsedRemoteNzb);
             _timerRemoteNzb.Enabled = true;
 
-            _timerPreventComputerSuspend = new System.Timers.Timer(15000);
+            _timerPreventComputerSuspend = new System.Timers.Timer(C_TimerIntervalPreventComputerSuspend);
             _timerPreventComputerSuspend.Elapsed += new ElapsedEventHandler(OnTimedElapsedPreventComputerSuspend);
             _timerPreventComputerSuspend.Enabled = true;
 
-            _timerSaveBytesDownloaded = new System.Timers.Timer(25000);
+            _timerSaveBytesDownloaded = new System.Timers.Timer(C_TimerIntervalSaveBytesDownloaded);
             _timerSaveBytesDownloaded.Elapsed += new ElapsedEventHandler(OnTimedElapsedSaveBytesDownloaded);
             _timerSaveBytesDownloaded.Enabled = true;
 
