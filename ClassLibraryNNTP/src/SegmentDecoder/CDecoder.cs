@@ -141,8 +141,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
         {
             // uuencode maps each 6-bit value to value + 32; masking with 63 also maps the
             // backquote (96) used for zero back to 0.
-            var ret = ((c - 32) & 63);
-            return ret;
+            return ((c - 32) & 63);
         }
 
         /// <summary>
@@ -437,7 +436,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                     {
                                         // If there are 2 more than 0, then uudecode first two characters of the
                                         // current block.
-                                        if ((int) c >= 1)
+                                        if (c >= 1)
                                         {
                                             if (!uudecode_is_dec(temp[i]) || !uudecode_is_dec(temp[i + 1]))
                                             {
@@ -449,7 +448,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                             _output.WriteByte(b);
                                         }
                                         // If there are 3 more than 0, then uudecode the 3rd character
-                                        if ((int) c >= 2)
+                                        if (c >= 2)
                                         {
                                             if (!uudecode_is_dec(temp[i + 1]) || !uudecode_is_dec(temp[i + 2]))
                                             {
@@ -460,7 +459,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                                              (uudecode_dec(temp[i + 2]) >> 2));
                                             _output.WriteByte(b);
                                         }
-                                        if ((int) c >= 3)
+                                        if (c >= 3)
                                         {
                                             if (!uudecode_is_dec(temp[i + 2]) || !uudecode_is_dec(temp[i + 3]))
                                             {

@@ -43,8 +43,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
         public static int uudecode_dec(char c)
         {
             // The & 0x3F maps '`' (96) to 0, so it acts as an alternative to space for zero.
-            int t = c - 32 & 0x3F;
-            return t;
+            return c - 32 & 0x3F;
         }
         /// <summary>
         /// This function test if char can be decoded
@@ -54,8 +53,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
         public static bool uudecode_is_dec(char c)
         {
             // Accepts chars 32..96 inclusive, the uuencode alphabet.
-            bool t = ((c - 32) >= 0) && !(((c - 32) > (96 - 32)));
-            return t;
+            return ((c - 32) >= 0) && !(((c - 32) > (96 - 32)));
         }
         /// <summary>
         /// This function chek if line can be decoded
@@ -309,8 +307,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                             // Lines are read as ISO-8859-1 so each char maps
                                             // one-to-one to the original byte value 0-255 and the
                                             // cast to byte loses nothing.
-                                            char t = (char)c;
-                                            byte by = (byte)t;
+                                            byte by = (byte)c;
                                             if (bol)
                                             {
                                                 by -= (byte)(64);

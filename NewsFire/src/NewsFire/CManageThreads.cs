@@ -207,7 +207,7 @@ namespace NewsFire
         // evenement sur le timer de shutdown
         private void OnTimedShutdownEvent(Object source, ElapsedEventArgs e)
         {
-            DateTime dtNow = Convert.ToDateTime(DateTime.Now);
+            DateTime dtNow = DateTime.Now;
             DateTime oldestDate = new DateTime(1970, 1, 1);
             bool bTimeOk = false;
             bool bIsComplete = false;
@@ -1380,7 +1380,7 @@ namespace NewsFire
             // Only Nzbs already registered through a Post method get a timestamp. Any other Nzb is
             // ignored. The hashtable is used here without oSyncArrNzbAccess.
             if (_hashNzbHorodate.Contains(oNzbFiles))
-                _hashNzbHorodate[oNzbFiles] = Convert.ToDateTime(DateTime.Now);
+                _hashNzbHorodate[oNzbFiles] = DateTime.Now;
         }
 
         public CShutdown _oShutdown = new CShutdown();

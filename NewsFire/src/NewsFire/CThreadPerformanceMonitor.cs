@@ -118,7 +118,7 @@ namespace NewsFire{
 						// Dropping the oldest sample before adding the newest keeps the queue at
 						// exactly 150 entries, which the indexed loops below rely on.
 						_arrSpeedDl.Dequeue();
-						_arrSpeedDl.Add((long)lSpeedDl);
+						_arrSpeedDl.Add(lSpeedDl);
 
 						listChannel1.Clear();
 						bool bIsZero = true;

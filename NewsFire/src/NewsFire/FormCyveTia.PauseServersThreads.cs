@@ -78,7 +78,7 @@ namespace NewsFire
 			PauseThreads();
 			// Each timed pause stores an absolute resume time and enables _timerPauseDuration.
 			// Resuming through the Play button disables the timer again.
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddMinutes(5);
+			_dtResumeThreads = DateTime.Now.AddMinutes(5);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -90,7 +90,7 @@ namespace NewsFire
 		private void pauseDe15MnsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddMinutes(15);
+			_dtResumeThreads = DateTime.Now.AddMinutes(15);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -102,7 +102,7 @@ namespace NewsFire
 		private void pauseDe30MnsToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddMinutes(30);
+			_dtResumeThreads = DateTime.Now.AddMinutes(30);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -114,7 +114,7 @@ namespace NewsFire
 		private void pauseD1HToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddHours(1);
+			_dtResumeThreads = DateTime.Now.AddHours(1);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -126,7 +126,7 @@ namespace NewsFire
 		private void pauseDe2HToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddHours(2);
+			_dtResumeThreads = DateTime.Now.AddHours(2);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -138,7 +138,7 @@ namespace NewsFire
 		private void pauseDe3HToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddHours(3);
+			_dtResumeThreads = DateTime.Now.AddHours(3);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -150,7 +150,7 @@ namespace NewsFire
 		private void pauseDe4HToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddHours(4);
+			_dtResumeThreads = DateTime.Now.AddHours(4);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -162,7 +162,7 @@ namespace NewsFire
 		private void pauseDe5HToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddHours(5);
+			_dtResumeThreads = DateTime.Now.AddHours(5);
 			_timerPauseDuration.Enabled = true;
 		}
 
@@ -174,7 +174,7 @@ namespace NewsFire
 		private void pauseDe6HToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			PauseThreads();
-			_dtResumeThreads = Convert.ToDateTime(DateTime.Now).AddHours(6);
+			_dtResumeThreads = DateTime.Now.AddHours(6);
 			_timerPauseDuration.Enabled = true;
 		}
 		#endregion

@@ -368,7 +368,7 @@ namespace NewsFire
                 // Off at a given date and time -> Verify if done
                 if (_oCyveTiaSettings.ShutdownObject.ShutdownType == CShutdown.EShutdownType.ShutdownAtDateTime)
                 {
-                    DateTime oDateTimeNowAuto = Convert.ToDateTime(DateTime.Now);
+                    DateTime oDateTimeNowAuto = DateTime.Now;
                     DateTime oDateTimeShutdownAuto = new DateTime(_oCyveTiaSettings.ShutdownObject.DateShutdown.Year, _oCyveTiaSettings.ShutdownObject.DateShutdown.Month, _oCyveTiaSettings.ShutdownObject.DateShutdown.Day,
                         _oCyveTiaSettings.ShutdownObject.TimeShutdown.Hour, _oCyveTiaSettings.ShutdownObject.TimeShutdown.Minute, _oCyveTiaSettings.ShutdownObject.TimeShutdown.Second);
                     if (oDateTimeNowAuto > oDateTimeShutdownAuto && (oDateTimeNowAuto.Day != _oCyveTiaSettings.ShutdownObject.DateShutdown.Day || oDateTimeNowAuto.Month != _oCyveTiaSettings.ShutdownObject.DateShutdown.Month || 

@@ -371,7 +371,7 @@ namespace NewsFire
         {
             // Resumes downloads once the scheduled resume time has been reached; later ticks keep
             // calling play as long as this timer stays running.
-            if (Convert.ToDateTime(DateTime.Now).CompareTo(_dtResumeThreads) >= 0)
+            if (DateTime.Now.CompareTo(_dtResumeThreads) >= 0)
             {
                 buttonNZBNntpPlay_Click(source, e);
             }

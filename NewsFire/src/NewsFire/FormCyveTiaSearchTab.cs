@@ -180,7 +180,7 @@ namespace NewsFire
                 }
                 else
                 {
-                    comboBoxMaxAge.Items.Add((string)_resourceManager.GetString("SearchShowAllResults"));
+                    comboBoxMaxAge.Items.Add(_resourceManager.GetString("SearchShowAllResults"));
                 }
             }
             // The last age entry is selected by default. An age value of 0 is shown as the

@@ -409,7 +409,7 @@ namespace NewsFire
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            _oShutdown.DateHorodate = Convert.ToDateTime(DateTime.Now);
+            _oShutdown.DateHorodate = DateTime.Now;
 
             if (radioButtonNoShutdown.Checked)
             {
@@ -425,7 +425,7 @@ namespace NewsFire
                 _oShutdown.TimeShutdown = dateTimePickerShutdown.Value;
                 _oShutdown.DateShutdown = datePickerShutdown.Value;
 
-                DateTime dtCurrentDateTime = Convert.ToDateTime(DateTime.Now);
+                DateTime dtCurrentDateTime = DateTime.Now;
                 DateTime dtShutdownDateTime = new DateTime(_oShutdown.DateShutdown.Year, _oShutdown.DateShutdown.Month, _oShutdown.DateShutdown.Day, _oShutdown.TimeShutdown.Hour, _oShutdown.TimeShutdown.Minute, _oShutdown.TimeShutdown.Second);
 
                 if ((dtCurrentDateTime > dtShutdownDateTime) &&

@@ -31,7 +31,7 @@ namespace NewsFire.Http
 			if ((m_currentUser.Login.Equals("") && m_currentUser.Password.Equals("") && m_currentUser.Ip.Equals(""))
 				|| !m_currentUser.Login.Equals(strLogin) || !m_currentUser.Ip.Equals(strIp))
 				return false;
-			m_currentUser.LastDateConnected = Convert.ToDateTime(DateTime.Now);
+			m_currentUser.LastDateConnected = DateTime.Now;
 			return true;
 		}
 
@@ -39,7 +39,7 @@ namespace NewsFire.Http
 		{
 			if (!m_currentUser.Login.Equals(""))
 			{
-				DateTime dtNow = Convert.ToDateTime(DateTime.Now);
+				DateTime dtNow = DateTime.Now;
 				if ((dtNow - m_currentUser.LastDateConnected).Ticks/10000000 > m_iTimeout)
 				{
 					m_currentUser.Login = "";
@@ -90,7 +90,7 @@ namespace NewsFire.Http
 							m_currentUser.Login = strLogin;
 							m_currentUser.Password = strPwd;
 							m_currentUser.Ip = request.RemoteEndPoint.Address.ToString();
-							m_currentUser.LastDateConnected = Convert.ToDateTime(DateTime.Now);
+							m_currentUser.LastDateConnected = DateTime.Now;
 						}
 					}
 					catch(Exception) { }

@@ -194,13 +194,13 @@ namespace NewsFire.Utils
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'language','fr-FR');";
             // The default folders all hang off the user's Documents folder in a subfolder named
             // after the application title. An apostrophe in the path is doubled for SQL.
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'cachedir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''") +
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'cachedir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).Replace("'", "''") +
                 Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "CACHE');";
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'downloaddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''") +
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'downloaddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).Replace("'", "''") +
                 Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "DOWNLOAD');";
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'extracteddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''") +
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'extracteddir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).Replace("'", "''") +
                 Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "EXTRACTED');";
-            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''")
+            oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).Replace("'", "''")
                 + Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "AUTOIMPORT');";
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportenabled','false');";
             oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'separatedownloadfolders','true');";
@@ -619,7 +619,7 @@ namespace NewsFire.Utils
                 // The two settings go in one transaction, so if one label already exists neither
                 // insert is applied.
                 oDbCmd.CommandText = "BEGIN;";
-                oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString().Replace("'", "''")
+                oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportdir','" + Environment.GetFolderPath(Environment.SpecialFolder.Personal).Replace("'", "''")
                     + Path.DirectorySeparatorChar + FormCyveTia._strAppTitle + Path.DirectorySeparatorChar + "AUTOIMPORT');";
                 oDbCmd.CommandText += "INSERT INTO Configuration VALUES (null,'autoimportenabled','false');";
                 oDbCmd.CommandText += "END;";
