@@ -128,7 +128,7 @@ namespace ClassLibraryFileSplitter
 		{
 			// Check information in file!
 			byte[] buffer = new byte[512];
-			int iNbFiles2Reverse = 0;
+			int iNbFiles = 0;
 
 			// Check if first split, .001
 			if (strPath.LastIndexOf(".001") == -1)
@@ -141,7 +141,7 @@ namespace ClassLibraryFileSplitter
 			input.Read(buffer, 0, 3);
 			try
 			{
-				iNbFiles2Reverse = Convert.ToInt32(Encoding.ASCII.GetString (buffer).Substring(0, 3));
+				iNbFiles = Convert.ToInt32(Encoding.ASCII.GetString (buffer).Substring(0, 3));
 				string strDirectory = strPath;
 
 				int iPosPoint = strPath.ToUpper().LastIndexOf(".001");
@@ -150,9 +150,9 @@ namespace ClassLibraryFileSplitter
 				strDirectory = strPath.Substring(0, iPosSlash);
 				// Contrôle le nom en gérant le fichier suivants
 				if (File.Exists(strDirectory + Path.AltDirectorySeparatorChar
-					+ strCutKillerName + "." + iNbFiles2Reverse.ToString().PadLeft(3, '0'))
+					+ strCutKillerName + "." + iNbFiles.ToString().PadLeft(3, '0'))
 					&& (!File.Exists(strDirectory + Path.AltDirectorySeparatorChar
-					+ strCutKillerName + "." + (iNbFiles2Reverse+1).ToString().PadLeft(3, '0'))))
+					+ strCutKillerName + "." + (iNbFiles+1).ToString().PadLeft(3, '0'))))
 				{
 					return true;
 				}

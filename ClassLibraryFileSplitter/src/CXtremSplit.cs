@@ -29,8 +29,8 @@ namespace ClassLibraryFileSplitter
 			FileStream input = null;
 			FileStream output = null;
 			byte[] buffer = new byte[1048576 *2];
-			byte[] iNbFiles2Reverse = new byte[4];
-			byte[] lFileBase = new byte[8];
+			byte[] tabNbFiles = new byte[4];
+			byte[] tabFileSize = new byte[8];
 			int iSize = 0;
 			int iNbFiles2 = 1;
 			long lFileSizeCopied = 0;
@@ -92,12 +92,12 @@ namespace ClassLibraryFileSplitter
 				bIsMD5 = buffer[0] > 0;
 
 				// Get the number of file to unsplit.
-				input.Read(iNbFiles2Reverse, 0, 4);
-				iNbFiles = BitConverter.ToInt32(iNbFiles2Reverse, 0);
+				input.Read(tabNbFiles, 0, 4);
+				iNbFiles = BitConverter.ToInt32(tabNbFiles, 0);
 
 				// Get the original filesize
-				input.Read(lFileBase, 0, 8);
-				lFileSize = BitConverter.ToInt64(lFileBase, 0);
+				input.Read(tabFileSize, 0, 8);
+				lFileSize = BitConverter.ToInt64(tabFileSize, 0);
 			}
 			catch (Exception e)
 			{

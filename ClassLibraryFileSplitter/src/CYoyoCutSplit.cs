@@ -29,7 +29,7 @@ namespace ClassLibraryFileSplitter
 			FileStream input = null;
 			FileStream output = null;
 			byte[] buffer = new byte[1048576 *2];
-			byte[] iNbFiles2Reverse= new byte[4];
+			byte[] tabNbFiles= new byte[4];
 			int iNbFiles2 = 1;
 			int iSize = 0;
 			int i;
@@ -79,8 +79,8 @@ namespace ClassLibraryFileSplitter
 				string strExtent = Encoding.ASCII.GetString (buffer).Substring(0, iSize);
 				strExtent = strExtent.Trim();
 				// Get the number of file to unsplit.
-				input.Read(iNbFiles2Reverse, 0, 3);
-				iNbFiles = Convert.ToInt32(Encoding.ASCII.GetString (iNbFiles2Reverse).Substring(0, 3));
+				input.Read(tabNbFiles, 0, 3);
+				iNbFiles = Convert.ToInt32(Encoding.ASCII.GetString (tabNbFiles).Substring(0, 3));
 				strNomFicOrig = strRootName + "." + strExtent;
 				bIsMD5 = false;
 				lFileSize = 0;

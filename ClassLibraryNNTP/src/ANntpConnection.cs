@@ -456,7 +456,7 @@ namespace ClassLibraryNNTP
                 throw (new CNntpException(_strMsg, Properties.Resources.TYPE_ERR_NOT_CONNECTED));
             }
 
-            Encoding iso_8859_1 = Encoding.GetEncoding(1252);
+            Encoding oWindows1252 = Encoding.GetEncoding(1252);
             byte[] tabBuffer = new byte[4096];
             int iNbBytes = 0;
             byte[] lectureChar;
@@ -487,7 +487,7 @@ namespace ClassLibraryNNTP
                 }
             } while (lectureChar[0] != 0x0A);
 
-            return (iso_8859_1.GetString(tabBuffer, 0, iNbBytes));
+            return (oWindows1252.GetString(tabBuffer, 0, iNbBytes));
         }
 
         //------------------
@@ -1620,18 +1620,18 @@ namespace ClassLibraryNNTP
             // Format de la commande : NEWGROUPS yyyymmdd hhmmss [GMT]
 
             string strNG = "";
-            string strMod;
-            string strEnd;
+            string strDatePart;
+            string strTimePart;
             ArrayList arrNG = new ArrayList();
 
-            strMod = Convert.ToString(dtDate.Year).PadLeft(4, '0')
+            strDatePart = Convert.ToString(dtDate.Year).PadLeft(4, '0')
                 + Convert.ToString(dtDate.Month).PadLeft(2, '0')
                 + Convert.ToString(dtDate.Day).PadLeft(2, '0');
-            strEnd = Convert.ToString(dtDate.Hour).PadLeft(2, '0')
+            strTimePart = Convert.ToString(dtDate.Hour).PadLeft(2, '0')
                 + Convert.ToString(dtDate.Minute).PadLeft(2, '0')
                 + Convert.ToString(dtDate.Second).PadLeft(2, '0');
 
-            strNG = "NEWGROUPS " + strMod + " " + strEnd;
+            strNG = "NEWGROUPS " + strDatePart + " " + strTimePart;
             strNG += bIsGmtDate ? " GMT\r\n" : "\r\n";
             Write(strNG);
             _strMsg = Response();
@@ -1673,17 +1673,17 @@ namespace ClassLibraryNNTP
             // Format de la commande : NEWNEWS wildmat yyyymmdd hhmmss [GMT]
 
             string strNN = "";
-            string strMod;
-            string strEnd;
+            string strDatePart;
+            string strTimePart;
             ArrayList arrNN = new ArrayList();
 
-            strMod = Convert.ToString(dtDate.Year).PadLeft(4, '0')
+            strDatePart = Convert.ToString(dtDate.Year).PadLeft(4, '0')
                 + Convert.ToString(dtDate.Month).PadLeft(2, '0')
                 + Convert.ToString(dtDate.Day).PadLeft(2, '0');
-            strEnd = Convert.ToString(dtDate.Hour).PadLeft(2, '0')
+            strTimePart = Convert.ToString(dtDate.Hour).PadLeft(2, '0')
                 + Convert.ToString(dtDate.Minute).PadLeft(2, '0')
                 + Convert.ToString(dtDate.Second).PadLeft(2, '0');
-            strNN = "NEWNEWS " + strWildmat + " " + strMod + " " + strEnd;
+            strNN = "NEWNEWS " + strWildmat + " " + strDatePart + " " + strTimePart;
             strNN += bIsGmtDate ? " GMT\r\n" : "\r\n";
             Write(strNN);
             _strMsg = Response();

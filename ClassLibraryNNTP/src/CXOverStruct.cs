@@ -22,16 +22,16 @@ namespace ClassLibraryNNTP
         public CXOverStruct(string strArticleDetail, ArrayList arrFieldOrder)
         {
             char[] tabSep = {'\t'};
-            string[] tab2 = strArticleDetail.Split(tabSep);
-            this.ArticleNumber = tab2[0];
+            string[] tabFields = strArticleDetail.Split(tabSep);
+            this.ArticleNumber = tabFields[0];
             //********
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 7 && Convert.ToString(arrFieldOrder[i]).Substring(0,7).Equals("subject", StringComparison.InvariantCultureIgnoreCase))   { this.Subject    = tab2[i+1]; break;} }
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 4 && Convert.ToString(arrFieldOrder[i]).Substring(0,4).Equals("from",    StringComparison.InvariantCultureIgnoreCase))   { this.From       = tab2[i+1]; break;} }            
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 4 && Convert.ToString(arrFieldOrder[i]).Substring(0,4).Equals("date",    StringComparison.InvariantCultureIgnoreCase))   { this.Date       = tab2[i+1]; break;} }
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 10 && Convert.ToString(arrFieldOrder[i]).Substring(0,10).Equals("message-id",StringComparison.InvariantCultureIgnoreCase))   { this.MessageId  = tab2[i+1]; break;} }
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 10 && Convert.ToString(arrFieldOrder[i]).Substring(0,10).Equals("references",StringComparison.InvariantCultureIgnoreCase))   { this.References = tab2[i+1]; break;} }
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 5 && Convert.ToString(arrFieldOrder[i]).Substring(0,5).Equals("bytes",     StringComparison.InvariantCultureIgnoreCase))   { this.Bytes      = tab2[i+1]; break;} }            
-            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 5 && Convert.ToString(arrFieldOrder[i]).Substring(0,5).Equals("lines",     StringComparison.InvariantCultureIgnoreCase))   { this.Lines      = tab2[i+1]; break;} }                        
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 7 && Convert.ToString(arrFieldOrder[i]).Substring(0,7).Equals("subject", StringComparison.InvariantCultureIgnoreCase))   { this.Subject    = tabFields[i+1]; break;} }
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 4 && Convert.ToString(arrFieldOrder[i]).Substring(0,4).Equals("from",    StringComparison.InvariantCultureIgnoreCase))   { this.From       = tabFields[i+1]; break;} }            
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 4 && Convert.ToString(arrFieldOrder[i]).Substring(0,4).Equals("date",    StringComparison.InvariantCultureIgnoreCase))   { this.Date       = tabFields[i+1]; break;} }
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 10 && Convert.ToString(arrFieldOrder[i]).Substring(0,10).Equals("message-id",StringComparison.InvariantCultureIgnoreCase))   { this.MessageId  = tabFields[i+1]; break;} }
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 10 && Convert.ToString(arrFieldOrder[i]).Substring(0,10).Equals("references",StringComparison.InvariantCultureIgnoreCase))   { this.References = tabFields[i+1]; break;} }
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 5 && Convert.ToString(arrFieldOrder[i]).Substring(0,5).Equals("bytes",     StringComparison.InvariantCultureIgnoreCase))   { this.Bytes      = tabFields[i+1]; break;} }            
+            for(int i = 0; i < arrFieldOrder.Count; i++){ if(Convert.ToString(arrFieldOrder[i]).Length >= 5 && Convert.ToString(arrFieldOrder[i]).Substring(0,5).Equals("lines",     StringComparison.InvariantCultureIgnoreCase))   { this.Lines      = tabFields[i+1]; break;} }                        
             //*****
             this.bIsMultipart = ExtractMultipartInfo(ref this.strSubject, ref this.iMultipartNumber, ref this.iMultipartTotal);
         }        
@@ -53,9 +53,9 @@ namespace ClassLibraryNNTP
             {
                 string strNumPartClean = strNumPart.Substring(1, strNumPart.Length - 2);
                 Regex  oRe = new Regex(@"[()/]");                
-                string[] arrSubject = oRe.Split(strNumPartClean);
-                iNumPart = Convert.ToInt32(arrSubject[0]);
-                iTotal   = Convert.ToInt32(arrSubject[1]);
+                string[] arrPartNumbers = oRe.Split(strNumPartClean);
+                iNumPart = Convert.ToInt32(arrPartNumbers[0]);
+                iTotal   = Convert.ToInt32(arrPartNumbers[1]);
                 strSubject = strSubject.Substring(0, strSubject.LastIndexOf('(')).Trim();
                 return true;
             }

@@ -143,7 +143,7 @@ namespace ClassLibraryNNTP.NZBParser
             ArrayList arrFilesNoPar   = new ArrayList(arrFiles.Count);
 
             ArrayList arrFilesPar2    = new ArrayList(arrFiles.Count);
-            ArrayList arrFilesPar2Vol = new ArrayList(arrFiles.Count);
+            ArrayList arrFilesPar2Base = new ArrayList(arrFiles.Count);
             
             CNntpFile Filestmp1 = null;
             bool      bIsFilePar2       = false;        
@@ -162,7 +162,7 @@ namespace ClassLibraryNNTP.NZBParser
                     try
                     {
                         if(((CNntpFile)this.arrFiles[i]).Subject.ToUpper().IndexOf(".VOL") == -1) //si c'est le file de base
-                            arrFilesPar2Vol.Add(this.arrFiles[i]); //on l'ajoute
+                            arrFilesPar2Base.Add(this.arrFiles[i]); //on l'ajoute
                     }
                     catch (Exception)
                     { }
@@ -172,13 +172,13 @@ namespace ClassLibraryNNTP.NZBParser
             //********************************************
             //********************************************
             //link entre les fichiers par2 et les fichiers vol
-            for(int i = 0; i < arrFilesPar2Vol.Count; i++)
+            for(int i = 0; i < arrFilesPar2Base.Count; i++)
             {
-                Filestmp1 = (CNntpFile)arrFilesPar2Vol[i];
+                Filestmp1 = (CNntpFile)arrFilesPar2Base[i];
                 arrFilesSorted.Add(Filestmp1);
                 arrFilesPar2.Remove(Filestmp1);
             }
-            arrFilesPar2Vol.Clear();
+            arrFilesPar2Base.Clear();
             //fin de link entre les fichiers par2 et les fichiers vol
             //********************************************
             //********************************************            

@@ -64,10 +64,10 @@ namespace ClassLibraryNNTP.NzbSearch
         /// <returns>nzb file path (.Nzb), null if error</returns>
         public override string getNzb(Dictionary<string, string> postVariables, string strSegmentPath, String strNzbDesiredName)
         {
-            int intRename = 1;
+            int iRename = 1;
             String strNzbPath = null;
-            byte[] bTempByteContent;
-            byte[] bFinalByteContent;
+            byte[] tabReceived;
+            byte[] tabNzbContent;
             FileStream filestreamFile;
 
             if (strSegmentPath == null || strSegmentPath.Trim().Equals(""))
@@ -129,18 +129,18 @@ namespace ClassLibraryNNTP.NzbSearch
                 //if same nzb, rename the downloaded nzb
                 while (File.Exists(sPath.ToString() + Path.AltDirectorySeparatorChar + strNzbFileName))
                 {
-                    strNzbFileName = CSegmentDecoder.NormalizeFilename(ANzbSearch.strNzbSearchName + "." + intRename + ".nzb");
-                    intRename++;
+                    strNzbFileName = CSegmentDecoder.NormalizeFilename(ANzbSearch.strNzbSearchName + "." + iRename + ".nzb");
+                    iRename++;
                 }
 
-                bTempByteContent = ReadFully(receiveStream, 32768);
+                tabReceived = ReadFully(receiveStream, 32768);
                 // Closing the response frees its connection; otherwise, with the default limit of two
                 // connections per host, the third NZB of a download waits forever.
                 response.Close();
                 // The body is read as a whole and then decompressed. ISO-8859-1 is used on both
                 // sides because it maps each byte 0-255 to exactly one character, so the bytes
                 // pass through the string form unchanged.
-                bFinalByteContent = Encoding.GetEncoding("iso-8859-1").GetBytes(CZipUtil.GetZipUtil().UncompressBytes(Encoding.GetEncoding("iso-8859-1"), bTempByteContent));
+                tabNzbContent = Encoding.GetEncoding("iso-8859-1").GetBytes(CZipUtil.GetZipUtil().UncompressBytes(Encoding.GetEncoding("iso-8859-1"), tabReceived));
                 
                 String strPath = sPath.ToString();
 
@@ -156,7 +156,7 @@ namespace ClassLibraryNNTP.NzbSearch
                 filestreamFile = new FileStream(strNzbPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None, 1048576);
 
 
-                filestreamFile.Write(bFinalByteContent, 0, bFinalByteContent.Length);
+                filestreamFile.Write(tabNzbContent, 0, tabNzbContent.Length);
                 filestreamFile.Flush();
                 filestreamFile.Close();
             }

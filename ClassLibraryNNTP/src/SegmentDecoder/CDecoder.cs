@@ -42,7 +42,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
         private string _strDecoder;
 
         // "" / "qp" / "base64"
-        private string _strsdecoder;
+        private string _strTransferEncoding;
 
         // temp PATH in which we found the file data between pre= and post=
         private string _strPath;
@@ -89,7 +89,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
             _crc = new Ccrc32();
             _bDecoderFound = false;
             _strDecoder = "";
-            _strsdecoder = "";
+            _strTransferEncoding = "";
             _strSaveLine = "";
             _strErrMsg = "";
             _strRealFilename = "";
@@ -208,7 +208,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
         /// </returns>
         private string GetLine(ref string strBuffer)
         {
-            var strbuf2 = "";
+            var strLine = "";
             if (strBuffer == null || strBuffer.Length == 0)
             {
                 return null;
@@ -227,23 +227,23 @@ namespace ClassLibraryNNTP.SegmentDecoder
             }
             if (nlpos == 0)
             {
-                strbuf2 = "";
+                strLine = "";
                 _strSaveLine = "";
                 strBuffer = strBuffer.Substring(2);
             }
             else
             {
-                strbuf2 = strBuffer.Substring(0, nlpos);
+                strLine = strBuffer.Substring(0, nlpos);
                 _strSaveLine = "";
                 strBuffer = strBuffer.Substring(nlpos + 2);
             }
             // NNTP dot-stuffing: a line starting with a dot is sent with an extra dot, so one is
             // removed.
-            if (strbuf2.StartsWith(".."))
+            if (strLine.StartsWith(".."))
             {
-                strbuf2 = strbuf2.Remove(0, 1);
+                strLine = strLine.Remove(0, 1);
             }
-            return strbuf2;
+            return strLine;
         }
 
         /// <summary>
@@ -283,8 +283,8 @@ namespace ClassLibraryNNTP.SegmentDecoder
                     {
                         if (strBufTemp.StartsWith("=ypart "))
                         {
-                            var strBufTemp2 = strBufTemp.Split(" ".ToCharArray());
-                            foreach (var str in strBufTemp2)
+                            var tabTokens = strBufTemp.Split(" ".ToCharArray());
+                            foreach (var str in tabTokens)
                                 if (str.StartsWith("begin"))
                                 {
                                     // "begin=N" is 1-based; skipping six chars drops "begin=". The
@@ -303,8 +303,8 @@ namespace ClassLibraryNNTP.SegmentDecoder
                         else if (strBufTemp.StartsWith("=yend "))
                         {
                             _strDecoder = "";
-                            var strBufTemp2 = strBufTemp.Split(" ".ToCharArray());
-                            foreach (var str in strBufTemp2)
+                            var tabTokens = strBufTemp.Split(" ".ToCharArray());
+                            foreach (var str in tabTokens)
                             {
                                 if (str.StartsWith("pcrc32") || (str.StartsWith("crc32") && !strBufTemp.Contains(" pcrc32=")))
                                 {
@@ -366,14 +366,14 @@ namespace ClassLibraryNNTP.SegmentDecoder
                         {
                             // Skip "Content-Transfer-Encoding: " (27 chars) to keep only the
                             // value, such as "base64".
-                            _strsdecoder = strBufTemp.Remove(0, 27);
+                            _strTransferEncoding = strBufTemp.Remove(0, 27);
                         }
                         // A boundary or a new Content-Type ends this attachment and closes the
                         // output.
                         if (strBufTemp.StartsWith("--=") || strBufTemp.StartsWith("Content-Type:"))
                         {
                             _strDecoder = "";
-                            _strsdecoder = "";
+                            _strTransferEncoding = "";
                             _outputfile = "";
                             _output.Close();
                             _output = null;
@@ -383,7 +383,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                             strBufTemp = "";
                         }
 
-                        if (_strsdecoder.Equals("base64"))
+                        if (_strTransferEncoding.Equals("base64"))
                         {
                             // Base64 lines must be a multiple of 4 chars; other lines, such as
                             // headers, are dropped instead of being passed to FromBase64String.
@@ -538,7 +538,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                         else if (strBufTemp.StartsWith("Content-Type: application/octet-stream;"))
                         {
                             _strDecoder = "mime";
-                            _strsdecoder = "";
+                            _strTransferEncoding = "";
                             _bDecoderFound = true;
                             _strRealFilename = strBufTemp.Substring(strBufTemp.IndexOf("name=") + 5);
                             // Strip one pair of matching double or single quotes around the name.

@@ -203,7 +203,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
             string strLine;
             string[] strT, strS;
             string strEncType = "";
-            string strContentTransformEncoding = "";
+            string strContentTransferEncoding = "";
             bool boolFileCompleted = false;
             string strCurFilename = "";
             long lngFileLength = -1;
@@ -294,24 +294,24 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                 else
                                 {
                                     // Yenc decoding
-                                    bool bol = false;
+                                    bool bEscapeNext = false;
                                     // On parcourt les char d'une ligne
                                     foreach (char c in strLine.ToCharArray())
                                     {
                                         // An escape '=' is only consumed when no escape is
                                         // pending, so "==" decodes the second '=' as an escaped
                                         // character rather than starting a new escape.
-                                        if (c == '=' && !bol) { bol = true; }
+                                        if (c == '=' && !bEscapeNext) { bEscapeNext = true; }
                                         else
                                         {
                                             // Lines are read as ISO-8859-1 so each char maps
                                             // one-to-one to the original byte value 0-255 and the
                                             // cast to byte loses nothing.
                                             byte by = (byte)c;
-                                            if (bol)
+                                            if (bEscapeNext)
                                             {
                                                 by -= (byte)(64);
-                                                bol = false;
+                                                bEscapeNext = false;
                                             }
                                             by -= (byte)(42);
                                             // On ecrit le caractere dans le fichier destination
@@ -333,7 +333,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                             // matches only in that form.
                             if (strLine.StartsWith("Content-Transfer-Encoding:"))
                             {
-                                strContentTransformEncoding = strLine.Remove(0, 27);
+                                strContentTransferEncoding = strLine.Remove(0, 27);
                             }
 
                             // A boundary line or a new Content-Type ends the current MIME part;
@@ -342,7 +342,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                             if (strLine.StartsWith("--=") || strLine.StartsWith("Content-Type:"))
                             {
                                 strEncType = "";
-                                strContentTransformEncoding = "";
+                                strContentTransferEncoding = "";
                                 strCurFilename = "";
                                 oFSdestination.Close();
                                 oFSdestination = null;
@@ -356,7 +356,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                             }
 
                             // Base64 DECODING
-                            if (strContentTransformEncoding.Equals("base64"))
+                            if (strContentTransferEncoding.Equals("base64"))
                             {
                                 // A line encoded in base64 is a multiple of 4
                                 if ((strLine.Length % 4) > 0)
@@ -632,7 +632,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                                     if (strLine.StartsWith("Content-Type: application/octet-stream;"))
                                     {
                                         strEncType = "mime";
-                                        strContentTransformEncoding = "";
+                                        strContentTransferEncoding = "";
                                         boolFileCompleted = true;
                                         // When no name= is present IndexOf gives -1 and +5 starts
                                         // at index 4, so the name becomes the header text from
@@ -873,7 +873,7 @@ namespace ClassLibraryNNTP.SegmentDecoder
                 oFSsource = File.OpenRead(strSegmentsDirectory + Path.AltDirectorySeparatorChar + oSegment.FilenameDecoded);
 
                 // On commence a lire à partie de la destination 
-                var lreading = 0;
+                var iNbRead = 0;
                 var tmpBuffer = new byte[4096];
 
                 // Test if source file is longer than dest file, if not an error was probably occured and decompressing
@@ -908,9 +908,9 @@ namespace ClassLibraryNNTP.SegmentDecoder
                 oFSdest.Seek(0, SeekOrigin.End);
 
 
-                while ((lreading = oFSsource.Read(tmpBuffer, 0, 4096)) > 0)
+                while ((iNbRead = oFSsource.Read(tmpBuffer, 0, 4096)) > 0)
                 {
-                    oFSdest.Write(tmpBuffer, 0, lreading);
+                    oFSdest.Write(tmpBuffer, 0, iNbRead);
                     oFSdest.Flush();
                 }
             }

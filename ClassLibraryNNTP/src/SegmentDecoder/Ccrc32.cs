@@ -283,13 +283,13 @@ namespace ClassLibraryNNTP.SegmentDecoder{
 		/// Used as both the starting value and the final XOR mask. Example: with no input bytes the
 		/// result is 0xFFFFFFFF ^ 0xFFFFFFFF = 0.
 		/// </summary>
-		private static readonly ulong poly = 0xFFFFFFFF;
+		private static readonly ulong ulInitXor = 0xFFFFFFFF;
 
 		/// <summary>
 		/// Running state of the byte-by-byte API, shared by every call on this instance, so only
 		/// one sequence can run per instance at a time.
 		/// </summary>
-		private ulong m_CRC = poly;
+		private ulong m_CRC = ulInitXor;
 		
 		public Ccrc32(){
 		}
@@ -303,7 +303,7 @@ namespace ClassLibraryNNTP.SegmentDecoder{
 		/// The range must end within the stream. The caller's position is restored afterwards.
 		/// </summary>
 		public long CRC(Stream st, long beginPosition, long length){
-			ulong result = poly;
+			ulong result = ulInitXor;
 			long oldPosition = st.Position;
 			long newPosition = beginPosition + length;
 			
@@ -332,7 +332,7 @@ namespace ClassLibraryNNTP.SegmentDecoder{
 			st.Position = oldPosition;
 			// The final XOR leaves a value that fits in 32 bits, so the returned long is never
 			// negative.
-			return Convert.ToInt64(result ^ poly);			
+			return Convert.ToInt64(result ^ ulInitXor);			
 		}
 
 
@@ -346,13 +346,13 @@ namespace ClassLibraryNNTP.SegmentDecoder{
 		/// when its Length is read.
 		/// </summary>
 		public long CRC(byte[] by) {
-			ulong result = poly; 
+			ulong result = ulInitXor; 
 		
 			long lengthOfByteArray = by.Length;        
 			for (long i = 0; i < lengthOfByteArray; i++) {
 				result = (result >> 8) ^ crcLookup[(result & 0xff) ^ by[i]];
 			}
-			return Convert.ToInt64(result ^ poly);        
+			return Convert.ToInt64(result ^ ulInitXor);        
 		}
 
 		/// <summary>
@@ -360,14 +360,14 @@ namespace ClassLibraryNNTP.SegmentDecoder{
 		/// carries over. A fresh instance already starts from the initial value.
 		/// </summary>
 		public void StartByteCRC(){
-			m_CRC = poly;
+			m_CRC = ulInitXor;
 		}
 
 		/// <summary>
 		/// Does not reset the state, so further AddByteCRC calls continue the same sequence.
 		/// </summary>
 		public long EndByteCRC(){
-			return Convert.ToInt64(m_CRC ^ poly);
+			return Convert.ToInt64(m_CRC ^ ulInitXor);
 		}
 
 		public void AddByteCRC(byte b){

@@ -1043,22 +1043,22 @@ namespace NewsFire
         // sauvegarde en base des Nzb non terminés
         public void SaveBatchDB()
         {
-            ArrayList arrcnNzb;
+            ArrayList arrNzbNotComplete;
             Monitor.Enter(oSyncArrNzbAccess);
             try
             {
-                arrcnNzb = new ArrayList();
+                arrNzbNotComplete = new ArrayList();
                 for (int i = 0; i < _arrNzb.Count; i++)
                 {
                     if (!((CNzbFiles)_arrNzb[i]).IsComplete)
                     {
-                        arrcnNzb.Add(_arrNzb[i]);
+                        arrNzbNotComplete.Add(_arrNzb[i]);
                     }
                 }
                 // Nothing is written when every Nzb is complete.
-                if (arrcnNzb.Count > 0)
+                if (arrNzbNotComplete.Count > 0)
                 {
-                    CManageDatabase.GetCyveTiaManageDb().SaveBatch(arrcnNzb, false);
+                    CManageDatabase.GetCyveTiaManageDb().SaveBatch(arrNzbNotComplete, false);
                 } 
             }
             finally

@@ -361,26 +361,26 @@ namespace NewsFire
 			if((strPath == null) || (strPath.Length == 0)) return;
 			LoadNzbFile(strPath, false, false);
 		}
-		public void WebCyveTiaRemoveSelectedDownloads(ArrayList arrDowloadsIdx)
+		public void WebCyveTiaRemoveSelectedDownloads(ArrayList arrDownloadsIdx)
 		{
-			if((arrDowloadsIdx == null) || (arrDowloadsIdx.Count == 0)) return;
+			if((arrDownloadsIdx == null) || (arrDownloadsIdx.Count == 0)) return;
 
 			// The old selection is cleared and the detail view turned off first, because the given
 			// indexes refer to summary rows.
 			_oSyncTaskList.SelectAllItems(false);
 			if(_bGlacialListNzbViewDetails) checkBoxViewDetails.Checked = false;
 
-			_oSyncTaskList.SelectResumeIndexItems(arrDowloadsIdx);
+			_oSyncTaskList.SelectResumeIndexItems(arrDownloadsIdx);
 			// Selecting summary rows also selects their related items, so every file of a chosen
 			// download is removed together.
 			_oSyncTaskList.SelectAllRelatedResumeItems();
 
-			ArrayList arrDelged = _oSyncTaskList.GetSelectedFiles();
+			ArrayList arrFilesToRemove = _oSyncTaskList.GetSelectedFiles();
 			// Nothing is posted to the threads when the indexes match no files.
-			if(arrDelged.Count == 0) return;
+			if(arrFilesToRemove.Count == 0) return;
 
 			// Removal is posted to the download threads before the rows leave the task list.
-			_oManagerThreads.PostRemoveArrNntpFile(arrDelged);
+			_oManagerThreads.PostRemoveArrNntpFile(arrFilesToRemove);
 			_oSyncTaskList.RemoveSelectedItems();
 			_oSyncTaskList.RemoveResumeSelectedItems();
 		}

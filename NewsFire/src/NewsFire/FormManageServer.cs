@@ -813,7 +813,7 @@ namespace NewsFire
         {
             // Every check runs even after one fails, so all missing fields are flagged at once.
             // The result is true only if none failed.
-            Boolean bOnlyWars = true;
+            Boolean bIsValid = true;
 
             try
             {
@@ -825,7 +825,7 @@ namespace NewsFire
                     //Effacer l'espace
                     this.textBoxServerAddress.Text = "";
 
-                    bOnlyWars = false;
+                    bIsValid = false;
                 }
 
                 //Vérification si le serveur demande un login et que ce dernier est vide
@@ -836,7 +836,7 @@ namespace NewsFire
                     //Effacer l'espace
                     this.textBoxLogin.Text = "";
 
-                    bOnlyWars = false;
+                    bIsValid = false;
                 }
 
                 //Vérification si l'utilisateur n'a pas oublié son surnom
@@ -847,7 +847,7 @@ namespace NewsFire
                     //Effacer l'espace
                     this.textBoxNickname.Text = "";
 
-                    bOnlyWars = false;
+                    bIsValid = false;
                 }
             }
             catch (Exception oEx)
@@ -856,10 +856,10 @@ namespace NewsFire
 
                 // An exception while checking counts as a failed check, so nothing is tested or
                 // saved.
-                bOnlyWars = false;
+                bIsValid = false;
             }
 
-            return bOnlyWars;
+            return bIsValid;
         }
 
         /// <summary>

@@ -615,7 +615,7 @@ namespace NewsFire
         private bool UnsplitFiles(string strSplitFile, string strUnsplitDir)
         {
             bool bStatus = true;
-            ASplit fileSplit_;
+            ASplit oSplit;
             // Receives the 8.3 short form of the destination path. Its capacity of 255 characters
             // is passed as the buffer length.
             StringBuilder strShortPath = new StringBuilder(255);
@@ -623,26 +623,26 @@ namespace NewsFire
             try
             {
                 // Get spliter
-                fileSplit_ = CSplitBuilder.GetSplitBuilder().GetSplitter(strSplitFile);
+                oSplit = CSplitBuilder.GetSplitBuilder().GetSplitter(strSplitFile);
 
                 // If compatibility type, check if file is not a rar file
-                if (fileSplit_ != null && fileSplit_.SplitType == ASplit.E_SplitType.GenericSplit)
+                if (oSplit != null && oSplit.SplitType == ASplit.E_SplitType.GenericSplit)
                 {
                     // Generic (renamed / HJSplit) parts are refused when the first part is really a RAR
                     // volume.
                     FileStream fs = null;
-                    byte[] ctebyte = new byte[10];
+                    byte[] tabSignature = new byte[10];
                     // The file is opened with FileShare.None, so it is locked for the duration of
                     // this header check.
                     fs = new System.IO.FileStream(System.IO.Path.GetFullPath(strSplitFile), FileMode.Open, FileAccess.Read, FileShare.None, 0x100000);
-                    fs.Read(ctebyte, 0, 4);
+                    fs.Read(tabSignature, 0, 4);
                     // Only the first 4 bytes are read and compared. The rest of the 10-byte buffer
                     // is never used.
-                    string StrValue = System.Text.Encoding.ASCII.GetString(ctebyte).Substring(0, 4);
+                    string strSignature = System.Text.Encoding.ASCII.GetString(tabSignature).Substring(0, 4);
 
                     // "RAR!" is the start of the RAR signature. The comparison ignores case
                     // through ToUpper.
-                    if (StrValue.ToUpper().Equals("RAR!"))
+                    if (strSignature.ToUpper().Equals("RAR!"))
                     {
                         MessageBox.Show(resourceManager.GetString("UnsplitIsRarFile"),
                             resourceManager.GetString("Error"),
@@ -658,7 +658,7 @@ namespace NewsFire
 
                 }
 
-                if (null != fileSplit_)
+                if (null != oSplit)
                 {
                     // Another form's resource manager supplies the progress strings, as in
                     // extraction.
@@ -669,7 +669,7 @@ namespace NewsFire
 
                     // Unsplit file
                     ASplit.E_SplitResult eReturn;
-                    fileSplit_.Unspliting += (s, e) =>
+                    oSplit.Unspliting += (s, e) =>
                                                  {
                                                      textBoxProgressUnsplit.Text = FormCyveTia._resourceManager.GetString("Unspliting") + " " + e.NbFileDone;
                                                      // The total is appended only when the splitter
@@ -685,11 +685,11 @@ namespace NewsFire
                         // throws, the unsplit is retried once with the full path. An exception
                         // from the retry reaches the outer catch.
                         GetShortPathName(strUnsplitDir, strShortPath, strShortPath.Capacity);
-                        eReturn = fileSplit_.UnSplit(strShortPath.ToString());
+                        eReturn = oSplit.UnSplit(strShortPath.ToString());
                     }
                     catch (System.Exception)
                     {
-                        eReturn = fileSplit_.UnSplit(strUnsplitDir);
+                        eReturn = oSplit.UnSplit(strUnsplitDir);
                     }
                     
                     // Any result other than Ok is reported together with the splitter's Error
@@ -697,7 +697,7 @@ namespace NewsFire
                     if (eReturn != ASplit.E_SplitResult.Ok)
                     {
                         bStatus = false;
-                        MessageBox.Show(resourceManager.GetString("UnSplitError") + " : " + fileSplit_.Error,
+                        MessageBox.Show(resourceManager.GetString("UnSplitError") + " : " + oSplit.Error,
                             resourceManager.GetString("Error"),
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

@@ -2150,7 +2150,7 @@ namespace NewsFire.Utils
 
                 // Requête liste des batchs
                 SQLiteDataAdapter oRequete = new SQLiteDataAdapter("SELECT * FROM Batch_Post", oDbConn);
-                SQLiteCommandBuilder oRaze = new SQLiteCommandBuilder(oRequete);
+                SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(oRequete);
                 DataSet oDataSet = new DataSet("Batch");
                 oRequete.Fill(oDataSet, "Batch");
 
@@ -2307,7 +2307,7 @@ namespace NewsFire.Utils
 
                 // Requête liste des batchs
                 SQLiteDataAdapter oRequete = new SQLiteDataAdapter("SELECT * FROM Batch ORDER BY Bat_Id ASC", oDbConn);
-                SQLiteCommandBuilder oRaze = new SQLiteCommandBuilder(oRequete);
+                SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(oRequete);
                 DataSet oDataSet = new DataSet("Batchs");
                 oRequete.Fill(oDataSet, "Batchs");
 
@@ -2387,7 +2387,7 @@ namespace NewsFire.Utils
 
                 // Requête des données du nzb
                 SQLiteDataAdapter oRequete = new SQLiteDataAdapter("SELECT Nzb_XmlData FROM Nzb WHERE Nzb_Id=" + iNzbId, oDbConn);
-                SQLiteCommandBuilder oRaze = new SQLiteCommandBuilder(oRequete);
+                SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(oRequete);
                 DataSet oDataSet = new DataSet("Nzb");
                 oRequete.Fill(oDataSet, "Nzb");
 
@@ -2457,7 +2457,7 @@ namespace NewsFire.Utils
                     + "And UPPER(Nzb_Name) LIKE '%" + strDownloadName.Replace("'","''") + "%' ORDER BY Nzb_DateEnqueued DESC", oDbConn);
                 }
                 
-                SQLiteCommandBuilder oRaze = new SQLiteCommandBuilder(oRequete);
+                SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(oRequete);
                 oDataSetNzb = new DataSet("Nzb");
                 oRequete.Fill(oDataSetNzb, "Nzb");
 
@@ -2717,7 +2717,7 @@ namespace NewsFire.Utils
 
                 // Requête liste des logs
                 SQLiteDataAdapter oRequete = new SQLiteDataAdapter("SELECT Log_TypeLog,Log_FileName,Log_Msg,Log_DateTime FROM Logs WHERE Log_Nzb_Id=" + iNzbId + " ORDER BY Log_DateTime DESC", oDbConn);
-                SQLiteCommandBuilder oRaze = new SQLiteCommandBuilder(oRequete);
+                SQLiteCommandBuilder oCommandBuilder = new SQLiteCommandBuilder(oRequete);
                 oDataSetLogs = new DataSet("Logs");
                 oRequete.Fill(oDataSetLogs, "Logs");
             }
