@@ -322,12 +322,12 @@ namespace ClassLibraryNNTP{
 
 
                 // IPv4 is used when the name is local or when DNS resolution fails.
-                System.Net.Sockets.AddressFamily iAddressFamily =
+                System.Net.Sockets.AddressFamily oAddressFamily =
                     AddressFamily.InterNetwork;
 
                 if (IsLocalIpAddress(_strServer))
                 {
-                    iAddressFamily = AddressFamily.InterNetwork;
+                    oAddressFamily = AddressFamily.InterNetwork;
                 }
                 else
                 {
@@ -339,12 +339,12 @@ namespace ClassLibraryNNTP{
                         {
                             if (oIpAddress.AddressFamily.ToString() == "InterNetwork")
                             {
-                                iAddressFamily = AddressFamily.InterNetwork;
+                                oAddressFamily = AddressFamily.InterNetwork;
                                 break;
                             }
                             else if (oIpAddress.AddressFamily.ToString() == "InterNetworkV6")
                             {
-                                iAddressFamily = AddressFamily.InterNetworkV6;
+                                oAddressFamily = AddressFamily.InterNetworkV6;
                                 break;
                             }
                         } // end foreach
@@ -356,9 +356,9 @@ namespace ClassLibraryNNTP{
                 }
 			
 			if( _bIsSsl ){
-				_oNntpConnection =  new CSslNntpConnection(ref eMessageHandler,iAddressFamily,iTimeout);
+				_oNntpConnection =  new CSslNntpConnection(ref eMessageHandler,oAddressFamily,iTimeout);
 			}else{
-				_oNntpConnection =  new CNntpConnection(ref eMessageHandler,iAddressFamily,iTimeout);
+				_oNntpConnection =  new CNntpConnection(ref eMessageHandler,oAddressFamily,iTimeout);
 			}
 						
 			

@@ -58,7 +58,7 @@ namespace NewsFire
         private Thread[] _tabThreadNntp = new Thread[C_iNbMaxThreads];
 
         /// <summary> Threads de décodage }</summary>
-        private CThreadDecoder[] _oThreadDecoder = new CThreadDecoder[C_iNbDecoder];
+        private CThreadDecoder[] _tabObjThreadDecoder = new CThreadDecoder[C_iNbDecoder];
         private Thread[] _threadDecoder = new Thread[C_iNbDecoder];
 
         // gestion ressources
@@ -188,8 +188,8 @@ namespace NewsFire
             // same queue.
             for (int i = 0; i < C_iNbDecoder; i++)
             {
-                _oThreadDecoder[i] = new CThreadDecoder(_queueDecodeTasks, this);
-                _threadDecoder[i] = new Thread(new ThreadStart(_oThreadDecoder[i].ThreadRun));
+                _tabObjThreadDecoder[i] = new CThreadDecoder(_queueDecodeTasks, this);
+                _threadDecoder[i] = new Thread(new ThreadStart(_tabObjThreadDecoder[i].ThreadRun));
                 _threadDecoder[i].Start();
             }
 
@@ -594,7 +594,7 @@ namespace NewsFire
             AbortNntpThreads();
             for (int i = 0; i < C_iNbDecoder; i++)
             {
-                _oThreadDecoder[i].StopThread = true;
+                _tabObjThreadDecoder[i].StopThread = true;
                 _threadDecoder[i].Join();
             }
             _oPar2Unrar.StopThread = true;
@@ -955,7 +955,7 @@ namespace NewsFire
             try
             {
                 ArrayList arrFiles = new ArrayList();
-                Hashtable s = new Hashtable();
+                Hashtable hashFilesByOrder = new Hashtable();
 
                 long lastBatchOrder = 0;
 
@@ -985,9 +985,9 @@ namespace NewsFire
                         // BatchOrder.
                         if (!oNntpFile.PartsAssemblied)
                         {
-                            if (!s.ContainsKey(oNntpFile.BatchOrder))
+                            if (!hashFilesByOrder.ContainsKey(oNntpFile.BatchOrder))
                             {
-                                s.Add(oNntpFile.BatchOrder, oNntpFile);
+                                hashFilesByOrder.Add(oNntpFile.BatchOrder, oNntpFile);
                                 if (oNntpFile.BatchOrder > lastBatchOrder)
                                 {
                                     lastBatchOrder = oNntpFile.BatchOrder;
@@ -1000,7 +1000,7 @@ namespace NewsFire
                                 // 6. A later file whose own order is 6 then also lands past the
                                 // end.
                                 lastBatchOrder++;
-                                s.Add(lastBatchOrder, oNntpFile);
+                                hashFilesByOrder.Add(lastBatchOrder, oNntpFile);
                             }
                         }
                     }
@@ -1013,14 +1013,14 @@ namespace NewsFire
                 if (_arrNzb.Count > 0)
                 {
                     #region batch temporaire
-                    ICollection keysCollection = s.Keys;
+                    ICollection keysCollection = hashFilesByOrder.Keys;
                     long[] arrKeys = new long[keysCollection.Count];
                     keysCollection.CopyTo(arrKeys, 0);
                     // Keys are sorted so that files are queued in ascending batch order.
                     Array.Sort(arrKeys);
                     for (int i = 0; i < arrKeys.Length; i++)
                     {
-                        arrFiles.Add((CNntpFile)s[arrKeys[i]]);
+                        arrFiles.Add((CNntpFile)hashFilesByOrder[arrKeys[i]]);
                     }
                     #endregion
 

@@ -12,7 +12,7 @@ namespace NewsFire{
 		#region attributes
 		
 		public const int C_iNbDownloadPoints = 150;
-		public const int C_iNbAvgDowloadPoints = 10;
+		public const int C_iNbAvgDownloadPoints = 10;
 
 		private ZedGraph.ZedGraphControl	_oZedGraphControl	;
 		private CManageThreads				_oManageThreads		;
@@ -144,7 +144,7 @@ namespace NewsFire{
 						if (lSpeedDl != 0){
 							// Walks back from the newest sample over the last 10 and stops at the
 							// first zero, so a pause cuts off every older sample.
-							for ( int i=(C_iNbDownloadPoints - 1); i >= (C_iNbDownloadPoints - C_iNbAvgDowloadPoints); i-- ){	
+							for ( int i=(C_iNbDownloadPoints - 1); i >= (C_iNbDownloadPoints - C_iNbAvgDownloadPoints); i-- ){	
 								long lASpeed = (long) _arrSpeedDl[i];
 								if (lASpeed > 0){
 									lSpeedDlAverage += lASpeed;
@@ -157,7 +157,7 @@ namespace NewsFire{
 
 						// Divides by the full window of 10 even when fewer samples were summed, so
 						// three recent samples of 100 give an average of 30.
-						lSpeedDlAverage /= C_iNbAvgDowloadPoints;
+						lSpeedDlAverage /= C_iNbAvgDownloadPoints;
 
 						FormCyveTia._lAvgDownloadSpeed = lSpeedDlAverage;
 

@@ -156,7 +156,7 @@ namespace NewsFire
         {   
             // Keep the limit read before the dialog opens so that a changed limit can be detected
             // after it closes.
-            int bandwidthdownloaderdbvalue = CCyveTiaConfigurationDB.getInstance().BandwidthLimit;
+            int iBandwidthLimitBefore = CCyveTiaConfigurationDB.getInstance().BandwidthLimit;
 
             FormPreferences oFormPreferences = new FormPreferences(_oManagerThreads.IsNzbToFinish());
             
@@ -178,7 +178,7 @@ namespace NewsFire
                     _oManagerThreads.LimitBandwidth(0);
                 }
                 else if (CCyveTiaConfigurationDB.getInstance().BandwidthLimit > 0 &&
-                   bandwidthdownloaderdbvalue != CCyveTiaConfigurationDB.getInstance().BandwidthLimit)
+                   iBandwidthLimitBefore != CCyveTiaConfigurationDB.getInstance().BandwidthLimit)
                 {
                     trackBarBandwidthLimit.Value = 10;
                     _oManagerThreads.LimitBandwidth(0);

@@ -974,7 +974,7 @@ namespace NewsFire
 		/// <returns></returns>
 		public static string ConvertKBytesPerSecToPreferedUnit(Decimal lBytes)
 		{
-			string strCurrency = _resourceManager.GetString("kbPerSecond");
+			string strUnit = _resourceManager.GetString("kbPerSecond");
 			// Values above 1024 are shown in the next unit up, and exactly 1024 stays in kb/s. For
 			// example, 2048 gives "2 " plus the mbPerSecond text, 1536 gives 1.5, and 1048576 or
 			// more is divided by 1048576. Rounding to two places uses AwayFromZero, so 1.005
@@ -984,15 +984,15 @@ namespace NewsFire
 			if(lBytes > 1024 && lBytes < 1048576)
 			{
 				lBytes = lBytes / 1024;
-				strCurrency = _resourceManager.GetString("mbPerSecond");
+				strUnit = _resourceManager.GetString("mbPerSecond");
 			}
 			else if(lBytes >= 1048576)
 			{
 				lBytes = lBytes / 1048576;
-                strCurrency = _resourceManager.GetString("gbPerSecond");
+                strUnit = _resourceManager.GetString("gbPerSecond");
 			}
 			lBytes = Math.Round(lBytes, 2, MidpointRounding.AwayFromZero);
-			return lBytes + " " + strCurrency;
+			return lBytes + " " + strUnit;
 		}
 
 		/// <summary>
@@ -1002,7 +1002,7 @@ namespace NewsFire
 		/// <returns></returns>
 		public static string ConvertKBytesToPreferedUnit(Decimal lBytes)
 		{
-			string strCurrency = _resourceManager.GetString("Kb");
+			string strUnit = _resourceManager.GetString("Kb");
 			// This uses the same thresholds as the speed version plus a fourth tier: above 1024 is
 			// Mb, from 1048576 is Gb, and from 1073741824 is Tb. For example, 3221225472 gives 3
 			// Tb, and 1024 exactly stays 1024 Kb. Dividing decimal by a power of two can still
@@ -1010,20 +1010,20 @@ namespace NewsFire
 			if(lBytes > 1024 && lBytes < 1048576)
 			{
 				lBytes = lBytes / 1024;
-				strCurrency = _resourceManager.GetString("Mb");
+				strUnit = _resourceManager.GetString("Mb");
 			}
 			else if(lBytes >= 1048576 && lBytes < 1073741824)
 			{
 				lBytes = lBytes / 1048576;
-                strCurrency = _resourceManager.GetString("Gb");
+                strUnit = _resourceManager.GetString("Gb");
 			}
 			else if(lBytes >= 1073741824)
 			{
 				lBytes = lBytes / 1073741824;
-				strCurrency = _resourceManager.GetString("Tb");
+				strUnit = _resourceManager.GetString("Tb");
 			}
 			lBytes = Math.Round(lBytes, 2, MidpointRounding.AwayFromZero);
-			return lBytes + " " + strCurrency;
+			return lBytes + " " + strUnit;
 		}
 
 	}

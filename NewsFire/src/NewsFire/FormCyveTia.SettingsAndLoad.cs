@@ -445,10 +445,10 @@ namespace NewsFire
                 try
                 {
                     // on vide le repertoire en cache des fichiers nzb,... orphelins
-                    StringBuilder sbCyveTia = new StringBuilder(255);
-                    GetShortPathName(CCyveTiaConfigurationDB.getInstance().CacheDir, sbCyveTia, sbCyveTia.Capacity);
+                    StringBuilder sbCacheDirShortPath = new StringBuilder(255);
+                    GetShortPathName(CCyveTiaConfigurationDB.getInstance().CacheDir, sbCacheDirShortPath, sbCacheDirShortPath.Capacity);
                     // Get the right folder
-                    String[] files = Directory.GetFiles(sbCyveTia.ToString(), "*.*");
+                    String[] files = Directory.GetFiles(sbCacheDirShortPath.ToString(), "*.*");
                     foreach (string file in files)
                     {
                         // Delete all files

@@ -213,14 +213,14 @@ namespace NewsFire
                 // newly added word shows up immediately.
                 if (_oCyveTiaSettings.SearchStrings.Count > 0)
                 {
-                    string[] strings = new string[_oCyveTiaSettings.SearchStrings.Count];
+                    string[] tabSearchStrings = new string[_oCyveTiaSettings.SearchStrings.Count];
                     for (int iIndex = 0; iIndex < _oCyveTiaSettings.SearchStrings.Count; iIndex++)
                     {
-                        strings[iIndex] = (string)_oCyveTiaSettings.SearchStrings[iIndex];
+                        tabSearchStrings[iIndex] = (string)_oCyveTiaSettings.SearchStrings[iIndex];
                     }
 
                     textBoxSearch.AutoCompleteCustomSource.Clear();
-                    textBoxSearch.AutoCompleteCustomSource.AddRange(strings);
+                    textBoxSearch.AutoCompleteCustomSource.AddRange(tabSearchStrings);
                     textBoxSearch.AutoCompleteSource = AutoCompleteSource.CustomSource;
                     textBoxSearch.AutoCompleteMode = AutoCompleteMode.Suggest;
                 }
@@ -845,11 +845,11 @@ namespace NewsFire
             this.RefreshComboBoxPosterServer();
 
             // update na groups list textbox AutoComplete
-            string[] tabNaGroups = _oManageDatabase.LoadGroups();
-            if (tabNaGroups != null)
+            string[] tabGroups = _oManageDatabase.LoadGroups();
+            if (tabGroups != null)
             {
                 textBoxPosterGroup.AutoCompleteCustomSource.Clear();
-                textBoxPosterGroup.AutoCompleteCustomSource.AddRange(tabNaGroups);
+                textBoxPosterGroup.AutoCompleteCustomSource.AddRange(tabGroups);
                 textBoxPosterGroup.AutoCompleteSource = AutoCompleteSource.CustomSource;
                 textBoxPosterGroup.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             }

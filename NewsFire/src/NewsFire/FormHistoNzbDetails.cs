@@ -58,7 +58,7 @@ namespace NewsFire
         /// <summary>
         /// Indique l'id du nzb
         /// </summary>
-        private long _iNzbId;
+        private long _lNzbId;
         /// <summary>
         /// Nom du téléchargement.
         /// </summary>
@@ -81,7 +81,7 @@ namespace NewsFire
             FileStream fWrite = null;
 			//requis pour le Concepteur Windows Form
 			InitializeComponent();
-			_iNzbId = iNzbId;
+			_lNzbId = iNzbId;
 		    _strDownloadName = strDlName;
 		    ApplyLanguage();
             // The stored payload is compressed text; a null result means no entry for this id,
@@ -631,7 +631,7 @@ namespace NewsFire
             {
                 // The id is stored as long but narrowed to int for this call; an id above
                 // int.MaxValue would wrap around.
-                CManageDatabase.GetCyveTiaManageDb().UpdateNzbName((int)_iNzbId, textBoxDlName.Text.Trim());
+                CManageDatabase.GetCyveTiaManageDb().UpdateNzbName((int)_lNzbId, textBoxDlName.Text.Trim());
                 MessageBox.Show(_resourceManager.GetString("HistoNzbDetailsInfoDlName"),_resourceManager.GetString("Information"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 buttonModifyName.Enabled = false;
                 // Public flag read by the caller after closing to know the history entry was
