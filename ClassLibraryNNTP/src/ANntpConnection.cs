@@ -596,12 +596,9 @@ namespace ClassLibraryNNTP
                 if (_iIdxTimerDl == C_TabSpeedDownload_Length) _iIdxTimerDl = 0;
             }
 
+            // Le serveur a fermé la connexion avant la fin : CmdGetBody arrête chrono et timer
             if (strResponse.Length == 0)
-            {
-                _stopWatchDlBin.Stop();
-                _timerMsgHandler.Enabled = false;
                 throw (new CNntpException("Error : Connection closed by server", Properties.Resources.TYPE_ERR_NOT_CONNECTED));
-            }
 
             byte[] bytResponse = iso_8859_1.GetBytes(strResponse);
             output.Write(bytResponse, 0, bytResponse.Length);
