@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -85,6 +86,7 @@ namespace HttpServer
 	/// <summary>Listens on a port and hands each request to the modules in the order added.</summary>
 	public class HttpServer
 	{
+		private const string C_SessionCookie = "sessionid";
 		private readonly ArrayList _alModules = new ArrayList();
 		private TcpListener _oListener;
 		private X509Certificate _oCertificate;
@@ -160,6 +162,7 @@ namespace HttpServer
 			string strUrl = tabRequest.Length > 1 ? tabRequest[1] : "/";
 
 			string strContentType = "";
+			string strSessionId = "";
 			long lLength = 0;
 			string strLine;
 			while (!string.IsNullOrEmpty(strLine = ReadLine(oStream)))
@@ -173,6 +176,10 @@ namespace HttpServer
 					lLength = long.Parse(strValue);
 				else if (strName == "content-type")
 					strContentType = strValue;
+				else if (strName == "cookie")
+					foreach (string strCookie in strValue.Split(';'))
+						if (strCookie.Trim().StartsWith(C_SessionCookie + "="))
+							strSessionId = strCookie.Trim().Substring(C_SessionCookie.Length + 1);
 			}
 
 			MemoryStream oBody = new MemoryStream();
@@ -210,10 +217,19 @@ namespace HttpServer
 			oRequest.Body = oBody;
 
 			HttpResponse oResponse = new HttpResponse();
+			// A browser without the session cookie gets a new random id.
+			if (strSessionId.Length == 0)
+			{
+				byte[] tabId = new byte[16];
+				using (RandomNumberGenerator oRandom = RandomNumberGenerator.Create())
+					oRandom.GetBytes(tabId);
+				strSessionId = BitConverter.ToString(tabId).Replace("-", "");
+				oResponse.AddHeader("Set-Cookie", C_SessionCookie + "=" + strSessionId + "; Path=/; HttpOnly");
+			}
 			bool bProcessed = false;
 			foreach (HttpModule oModule in _alModules)
 			{
-				if (oModule.Process(oRequest, oResponse, null))
+				if (oModule.Process(oRequest, oResponse, new HttpSession(strSessionId)))
 				{
 					bProcessed = true;
 					break;
@@ -245,9 +261,16 @@ namespace HttpServer.HttpModules
 
 namespace HttpServer.Sessions
 {
-	/// <summary>The session handed to the modules (this stand-in keeps none: null is passed).</summary>
+	/// <summary>The session handed to the modules: the id kept by the browser in a cookie.</summary>
 	public interface IHttpSession
 	{
+		string Id { get; }
+	}
+
+	internal class HttpSession : IHttpSession
+	{
+		public HttpSession(string strId) { Id = strId; }
+		public string Id { get; private set; }
 	}
 }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -12,6 +13,7 @@ namespace ProgramTests
     {
         private readonly CCyveTiaServer _oServer = new CCyveTiaServer();
         private readonly string _strBase;
+        private readonly CookieContainer _oCookies = new CookieContainer();
 
         public WebTests()
         {
@@ -32,10 +34,14 @@ namespace ProgramTests
             _oServer.StopServer();
         }
 
-        private string Get(string strCommand)
+        /// <summary>Sends a command keeping cookies as a browser does (another client has its own).</summary>
+        private string Get(string strCommand, CookieContainer oCookies = null)
         {
-            using (WebClient oClient = new WebClient())
-                return oClient.DownloadString(_strBase + strCommand);
+            HttpWebRequest oRequest = (HttpWebRequest)WebRequest.Create(_strBase + strCommand);
+            oRequest.CookieContainer = oCookies ?? _oCookies;
+            using (WebResponse oResponse = oRequest.GetResponse())
+            using (StreamReader oReader = new StreamReader(oResponse.GetResponseStream()))
+                return oReader.ReadToEnd();
         }
 
         [Fact]
@@ -57,6 +63,8 @@ namespace ProgramTests
             Assert.Equal("OK", Get("authenticate?login=admin&pwd=s3cret"));
             Assert.Equal("KO", Get("getcyvetiaservers"));
             Assert.Equal("KO", Get("getcyvetiaservers?login=intruder"));
+            // Another client at the same address knowing only the login name.
+            Assert.Equal("KO", Get("getcyvetiaservers?login=admin", new CookieContainer()));
 
             // Idle longer than TimeoutDeco (1 minute): the session is dropped.
             object oUser = Type.GetType("NewsFire.Http.CModuleRequests, CyveTia")

@@ -26,10 +26,10 @@ namespace NewsFire.Http
 			m_Password = strPassword;
 		}
 
-		private bool IsCyveTiaUserAuthenticated(string strLogin, string strIp)
+		private bool IsCyveTiaUserAuthenticated(string strLogin, string strIp, IHttpSession session)
 		{
 			if ((m_currentUser.Login.Equals("") && m_currentUser.Password.Equals("") && m_currentUser.Ip.Equals(""))
-				|| !m_currentUser.Login.Equals(strLogin) || !m_currentUser.Ip.Equals(strIp))
+				|| !m_currentUser.Login.Equals(strLogin) || !m_currentUser.Ip.Equals(strIp) || !m_currentUser.SessionId.Equals(session.Id))
 				return false;
 			m_currentUser.LastDateConnected = DateTime.Now;
 			return true;
@@ -45,6 +45,7 @@ namespace NewsFire.Http
 					m_currentUser.Login = "";
 					m_currentUser.Password = "";
 					m_currentUser.Ip = "";
+					m_currentUser.SessionId = "";
 					m_currentUser.LastDateConnected = new System.DateTime();
 				}
 			}
@@ -90,6 +91,7 @@ namespace NewsFire.Http
 							m_currentUser.Login = strLogin;
 							m_currentUser.Password = strPwd;
 							m_currentUser.Ip = request.RemoteEndPoint.Address.ToString();
+							m_currentUser.SessionId = session.Id;
 							m_currentUser.LastDateConnected = DateTime.Now;
 						}
 					}
@@ -103,7 +105,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = "";	}
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 					{
@@ -134,7 +136,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						FormCyveTia._oRefForm.WebChangeCheckedServers(request.Param.GetEnumerator());
@@ -147,7 +149,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						strVal = FormCyveTia._oRefForm.WebGetResumeTaskList();
@@ -160,7 +162,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						strVal = FormCyveTia._oRefForm.WebGetCyveTiaStatusStartStop();
@@ -173,7 +175,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						strVal = FormCyveTia._oRefForm.WebGetCyveTiaLabels();
@@ -186,7 +188,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						FormCyveTia._oRefForm.WebCyveTiaStartStop();
@@ -199,7 +201,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						FormCyveTia._oRefForm.WebCyveTiaCancelDownloads();
@@ -212,7 +214,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						strVal = FormCyveTia._oRefForm.WebCyveTiaGetGraphPoints();
@@ -225,7 +227,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 						strVal = FormCyveTia._oRefForm.WebCyveTiaGetDownloadInfos();
@@ -235,7 +237,7 @@ namespace NewsFire.Http
 
 				else if (request.UriParts[1].ToLower().Split('&')[0].Equals("postnzb"))
 				{
-					if (!IsCyveTiaUserAuthenticated(m_currentUser.Login, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(m_currentUser.Login, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 					try
@@ -324,7 +326,7 @@ namespace NewsFire.Http
 					try { strLogin = request.Param["login"].Value; if (strLogin == null) strLogin = ""; }
 					catch (Exception) { strLogin = ""; }
 
-					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString()))
+					if (!IsCyveTiaUserAuthenticated(strLogin, request.RemoteEndPoint.Address.ToString(), session))
 						strVal = "KO";
 					else
 					{

@@ -8,6 +8,7 @@ namespace NewsFire.Http
 		public string Login = "";
 		public string Password = "";
 		public string Ip = "";
+		public string SessionId = "";
 		public DateTime LastDateConnected = new DateTime();
 	}
 }
