@@ -216,6 +216,20 @@ namespace LibraryTests
         }
 
         [Fact]
+        public void DecoderFindsTheArticleEndInTheNextBuffer()
+        {
+            string strArticle = Path.Combine(_strDir, "part1");
+            CYEncEncoder.WriteArticle(strArticle, "Subject: x", "file.bin", 5, 1, 1, 0, Encoding.ASCII.GetBytes("whole"));
+            string strText = Encoding.GetEncoding("iso-8859-1").GetString(File.ReadAllBytes(strArticle));
+            int iEnd = strText.LastIndexOf("\r\n.\r\n") + 2;
+
+            CDecoder oDecoder = new CDecoder(_strDir);
+            Assert.Equal(CDecoder.DecodeStatus.OkContinue, oDecoder.Decode(strText.Substring(0, iEnd)));
+            Assert.Equal(CDecoder.DecodeStatus.Decoded, oDecoder.Decode(strText.Substring(iEnd)));
+            oDecoder.StopDecoding();
+        }
+
+        [Fact]
         public void ZipUtilRoundTripsAndPassesPlainTextThrough()
         {
             string strNzb = "<nzb>été</nzb>";

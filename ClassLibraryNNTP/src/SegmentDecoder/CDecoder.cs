@@ -265,9 +265,13 @@ namespace ClassLibraryNNTP.SegmentDecoder
 
             // The NNTP end-of-article marker. It is replaced by a single CRLF so the last line
             // still ends, and the article is treated as complete once this buffer is processed.
-            if (strBuffer.Length >= 5 && strBuffer.Contains("\r\n.\r\n"))
+            // The marker may be split across buffers: the partial line kept from the previous one
+            // starts a line, as does the article itself.
+            var strJoined = "\r\n" + _strSaveLine + strBuffer;
+            if (strJoined.Contains("\r\n.\r\n"))
             {
-                strBuffer = strBuffer.Replace("\r\n.\r\n", "\r\n");
+                strBuffer = strJoined.Replace("\r\n.\r\n", "\r\n").Substring(2);
+                _strSaveLine = "";
                 probablyFinished = true;
             }
 
