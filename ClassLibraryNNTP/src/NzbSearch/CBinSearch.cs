@@ -69,6 +69,7 @@ namespace ClassLibraryNNTP.NzbSearch
             byte[] tabReceived;
             byte[] tabNzbContent;
             FileStream filestreamFile;
+            HttpWebResponse response = null;
 
             if (strSegmentPath == null || strSegmentPath.Trim().Equals(""))
             {
@@ -112,7 +113,7 @@ namespace ClassLibraryNNTP.NzbSearch
 
 
                 //get response----------------------------------------------------------------------
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
 
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
                 
@@ -163,6 +164,9 @@ namespace ClassLibraryNNTP.NzbSearch
             catch (Exception exceptionException)
             {
                 ANzbSearch.strError = exceptionException.Message;
+                // A failure after the reply came must free its connection as well.
+                if (response != null)
+                    response.Close();
             }
 
             return strNzbPath;
