@@ -805,9 +805,8 @@ namespace NewsFire
                 ArrayList arrFilePar2 = new ArrayList();
                 try
                 {
-                    // Takes every .par2 file in the folder, including files left there by earlier
-                    // runs.
-                    string[] strFiles = System.IO.Directory.GetFiles(textBoxPar2Dir.Text, "*.par2");
+                    // Takes this run's repair files: the base name, then .par2 or .volNN+NN.par2.
+                    string[] strFiles = System.IO.Directory.GetFiles(textBoxPar2Dir.Text, Path.ChangeExtension(_strPar2BaseName, "*par2"));
                     foreach ( string strFile in strFiles )
                     {
                         arrFilePar2.Add(strFile);
@@ -819,7 +818,8 @@ namespace NewsFire
 
                 if (arrFilePar2.Count > 0)
                 {
-                    FormCyveTia._oRefForm.AddFilesToPost(arrFilePar2);
+                    // The poster list is rebuilt on the UI thread.
+                    Invoke((MethodInvoker)delegate { FormCyveTia._oRefForm.AddFilesToPost(arrFilePar2); });
                 }
             }
             else
@@ -836,9 +836,9 @@ namespace NewsFire
                 // we delete PAR2 files
                 try
                 {
-                    // Deletes every .par2 file in the output folder, not only the ones from this
-                    // run; a file that cannot be deleted is skipped.
-                    string[] strFiles = Directory.GetFiles(textBoxPar2Dir.Text, "*.par2");
+                    // Deletes this run's repair files only, not other .par2 files of the folder; a
+                    // file that cannot be deleted is skipped.
+                    string[] strFiles = Directory.GetFiles(textBoxPar2Dir.Text, Path.ChangeExtension(_strPar2BaseName, "*par2"));
                     foreach ( string strFile in strFiles )
                     {
                         try
@@ -856,24 +856,28 @@ namespace NewsFire
             }
 
 
-            textBoxDisplayOutput.Text		= "";
-            
-            buttonStartGen.Text				= resourceManager.GetString("ButtonPar2LaunchGen");
-            bIsWorkingPar2					= false;
-
-            trackBarPercentRecovery.Enabled	= true;
-            textBoxPar2Dir.Enabled			= true;
-            buttonSelectPar2Dir.Enabled		= true;
-            listViewFiles.Enabled			= true;
-            buttonReturn.Enabled			= true;
-
-            // Only a successful run closes the dialog; the flag is cleared first so the closing
-            // check does not block it.
-            if (iRet == 0)    // close form
+            // On the UI thread, queued: a stop waits for this thread in Join.
+            BeginInvoke((MethodInvoker)delegate
             {
-                bIsWorkingPar2				= false;
-                Close();
-            }
+                textBoxDisplayOutput.Text		= "";
+
+                buttonStartGen.Text				= resourceManager.GetString("ButtonPar2LaunchGen");
+                bIsWorkingPar2					= false;
+
+                trackBarPercentRecovery.Enabled	= true;
+                textBoxPar2Dir.Enabled			= true;
+                buttonSelectPar2Dir.Enabled		= true;
+                listViewFiles.Enabled			= true;
+                buttonReturn.Enabled			= true;
+
+                // Only a successful run closes the dialog; the flag is cleared first so the closing
+                // check does not block it.
+                if (iRet == 0)    // close form
+                {
+                    bIsWorkingPar2				= false;
+                    Close();
+                }
+            });
         }
 
     }    // end FormGeneratePar2
