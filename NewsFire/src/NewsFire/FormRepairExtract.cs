@@ -65,9 +65,9 @@ namespace NewsFire
         /// One flag per job. A flag is true from the moment its worker thread starts until the job
         /// ends or is cancelled. The Start buttons and FormClosing read these flags.
         /// </summary>
-        private bool bIsWorkingPar2 = false;
-        private bool bIsWorkingUnrar = false;
-        private bool bIsWorkingUnsplit = false;
+        private volatile bool bIsWorkingPar2 = false;
+        private volatile bool bIsWorkingUnrar = false;
+        private volatile bool bIsWorkingUnsplit = false;
         private System.ComponentModel.IContainer components = null;
         #endregion private members
 
@@ -278,7 +278,7 @@ namespace NewsFire
             bIsWorkingPar2 = true;
             // The Start button now reads Cancel. A second click goes to the abort branch in
             // buttonStartPar2_Click.
-            buttonStartPar2.Text = resourceManager.GetString("Cancel");
+            Invoke((MethodInvoker)delegate { buttonStartPar2.Text = resourceManager.GetString("Cancel"); });
 
             // Start repairing
             nStatus = PhPar2WithStandardOutput(textBoxPar2Dir.Text);
@@ -295,11 +295,14 @@ namespace NewsFire
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // Reset progress
-            textBoxProgressPar2.Text = "";
-            buttonStartPar2.Text = resourceManager.GetString("StartPar2");
-            bIsWorkingPar2 = false;
-            buttonSelectPar2Dir.Enabled = true;
+            // Reset progress, on the UI thread
+            Invoke((MethodInvoker)delegate
+            {
+                textBoxProgressPar2.Text = "";
+                buttonStartPar2.Text = resourceManager.GetString("StartPar2");
+                bIsWorkingPar2 = false;
+                buttonSelectPar2Dir.Enabled = true;
+            });
         }
 
         /// <summary>
@@ -435,7 +438,7 @@ namespace NewsFire
 
             // Start working
             bIsWorkingUnrar = true;
-            buttonStartExtraction.Text = resourceManager.GetString("Cancel");
+            Invoke((MethodInvoker)delegate { buttonStartExtraction.Text = resourceManager.GetString("Cancel"); });
 
             // The archive and destination paths are read from the text boxes at the moment the
             // worker starts.
@@ -448,12 +451,15 @@ namespace NewsFire
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            // Reset progress
-            textBoxProgressExtract.Text = "";
-            buttonStartExtraction.Text = resourceManager.GetString("StartExtraction");
-            bIsWorkingUnrar = false;
-            buttonSelectUnrarDir.Enabled = true;
-            buttonSelectUnrarDestFolder.Enabled = true;
+            // Reset progress, on the UI thread
+            Invoke((MethodInvoker)delegate
+            {
+                textBoxProgressExtract.Text = "";
+                buttonStartExtraction.Text = resourceManager.GetString("StartExtraction");
+                bIsWorkingUnrar = false;
+                buttonSelectUnrarDir.Enabled = true;
+                buttonSelectUnrarDestFolder.Enabled = true;
+            });
         }
 
         /// <summary>
@@ -481,8 +487,9 @@ namespace NewsFire
                 using (var extractor = new SevenZipExtractor(strRarFile))
                 {
                     // Progress text comes from FormCyveTia's resource manager rather than this
-                    // form's own. PercentDone replaces the box text on each event.
-                    extractor.Extracting += (s, e) => { textBoxProgressExtract.Text = FormCyveTia._resourceManager.GetString("Decompressing") + " : " + ((SevenZip.PercentDoneEventArgs)e).PercentDone + " %"; };
+                    // form's own. PercentDone replaces the box text on each event, through the UI
+                    // thread.
+                    extractor.Extracting += (s, e) => { textBoxProgressExtract.BeginInvoke((MethodInvoker)delegate { textBoxProgressExtract.Text = FormCyveTia._resourceManager.GetString("Decompressing") + " : " + ((SevenZip.PercentDoneEventArgs)e).PercentDone + " %"; }); };
                     extractor.ExtractArchive(strExtractDir);
                 }
             }
@@ -588,7 +595,7 @@ namespace NewsFire
 
             // Start working
             bIsWorkingUnsplit = true;
-            buttonStartUnsplit.Text = resourceManager.GetString("Cancel");
+            Invoke((MethodInvoker)delegate { buttonStartUnsplit.Text = resourceManager.GetString("Cancel"); });
 
             // Start unsplit
             bReturn = UnsplitFiles(textBoxUnsplitDir.Text, textBoxUnsplitDestinationFolder.Text);
@@ -598,12 +605,15 @@ namespace NewsFire
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            // Reset progress
-            textBoxProgressUnsplit.Text = "";
-            buttonStartUnsplit.Text = resourceManager.GetString("StartUnsplit");
-            bIsWorkingUnsplit = false;
-            buttonSelectUnsplitDir.Enabled = true;
-            buttonSelectUnsplitDestFolder.Enabled = true;
+            // Reset progress, on the UI thread
+            Invoke((MethodInvoker)delegate
+            {
+                textBoxProgressUnsplit.Text = "";
+                buttonStartUnsplit.Text = resourceManager.GetString("StartUnsplit");
+                bIsWorkingUnsplit = false;
+                buttonSelectUnsplitDir.Enabled = true;
+                buttonSelectUnsplitDestFolder.Enabled = true;
+            });
         }
 
         /// <summary>
@@ -662,14 +672,14 @@ namespace NewsFire
                 {
                     // Another form's resource manager supplies the progress strings, as in
                     // extraction.
-                    textBoxProgressUnsplit.Text = FormCyveTia._resourceManager.GetString("UnsplitStarting");
+                    textBoxProgressUnsplit.BeginInvoke((MethodInvoker)delegate { textBoxProgressUnsplit.Text = FormCyveTia._resourceManager.GetString("UnsplitStarting"); });
 
                     // Create destination folder
                     if (!Directory.Exists(strUnsplitDir)) Directory.CreateDirectory(strUnsplitDir);
 
                     // Unsplit file
                     ASplit.E_SplitResult eReturn;
-                    oSplit.Unspliting += (s, e) =>
+                    oSplit.Unspliting += (s, e) => textBoxProgressUnsplit.BeginInvoke((MethodInvoker)delegate
                                                  {
                                                      textBoxProgressUnsplit.Text = FormCyveTia._resourceManager.GetString("Unspliting") + " " + e.NbFileDone;
                                                      // The total is appended only when the splitter
@@ -678,7 +688,7 @@ namespace NewsFire
                                                      if (e.NbFileTotal > 0)
                                                          textBoxProgressUnsplit.Text = textBoxProgressUnsplit.Text + " " +
                                                              FormCyveTia._resourceManager.GetString("UnsplitingTo") + e.NbFileTotal;
-                                                 };
+                                                 });
                     try
                     {
                         // The short form of the destination path is tried first. If either call
