@@ -93,9 +93,9 @@ namespace NewsFire
 						try
 						{
 							// Join waits until the aborted thread has run its finally block, so
-							// the controls and the Idle state are back before this handler
-							// returns. An exception from the abort is swallowed, because the
-							// thread may already have ended and cleared the field.
+							// the Idle state is back before this handler returns, and the
+							// controls right after it. An exception from the abort is swallowed,
+							// because the thread may already have ended and cleared the field.
 							_oThreadPosterGetGroupsList.Abort();
 							_oThreadPosterGetGroupsList.Join();
 						}
@@ -112,15 +112,18 @@ namespace NewsFire
 		//========================================================================================================================
 		private void ThreadGroupRefresh()
 		{
-			// Runs on a worker thread and touches form controls directly. It always returns the
-			// state to Idle and turns the controls back on, whether it succeeds, fails or is
-			// aborted.
+			// Runs on a worker thread and changes form controls through the UI thread, queued
+			// (a stop waits for this thread in Join). It always returns the state to Idle and
+			// turns the controls back on, whether it succeeds, fails or is aborted.
 			try
 			{
 				E_PosterGroupsListState = E_LoadGroupsListState.Downloading;
-				comboBoxPosterServer.Enabled = false;
-				this.Cursor = Cursors.WaitCursor;
-				labelPosterDlGroupsInfo.Text = _resourceManager.GetString("PosterDownloadingGroups");
+				BeginInvoke((MethodInvoker)delegate
+				{
+					comboBoxPosterServer.Enabled = false;
+					this.Cursor = Cursors.WaitCursor;
+					labelPosterDlGroupsInfo.Text = _resourceManager.GetString("PosterDownloadingGroups");
+				});
 
 				CNntpFacade oNntpFacade = new CNntpFacade();
 				CServer server = (CServer)comboBoxPosterServer.SelectedItem;
@@ -159,7 +162,7 @@ namespace NewsFire
 							for (int i = 0; i < arrGroups.Count; ++i)
 								_tabStringGroups[i] = arrGroups[i].ToString();
 
-							labelPosterDlGroupsInfo.Text = _resourceManager.GetString("PosterSavingGroups");
+							BeginInvoke((MethodInvoker)delegate { labelPosterDlGroupsInfo.Text = _resourceManager.GetString("PosterSavingGroups"); });
 							_oManageDatabase.SaveGroups(_tabStringGroups, server.Id);
 							arrGroups.Clear();
 						}
@@ -183,14 +186,17 @@ namespace NewsFire
 			{
 				_oThreadPosterGetGroupsList = null;
 				E_PosterGroupsListState = E_LoadGroupsListState.Idle;
-				comboBoxPosterServer.Enabled = true;
-				buttonPosterStopUpload.Enabled = true;
-				buttonPosterPauseUpload.Enabled = true;
-				buttonPosterPlayUpload.Enabled = true;
-				this.Cursor = Cursors.Default;
-				buttonPosterRefreshGroupList.BackgroundImage = imageListPoster.Images[0];
-				textBoxPosterGroup.Enabled = true;
-				labelPosterDlGroupsInfo.Text = "";
+				BeginInvoke((MethodInvoker)delegate
+				{
+					comboBoxPosterServer.Enabled = true;
+					buttonPosterStopUpload.Enabled = true;
+					buttonPosterPauseUpload.Enabled = true;
+					buttonPosterPlayUpload.Enabled = true;
+					this.Cursor = Cursors.Default;
+					buttonPosterRefreshGroupList.BackgroundImage = imageListPoster.Images[0];
+					textBoxPosterGroup.Enabled = true;
+					labelPosterDlGroupsInfo.Text = "";
+				});
 			}
 		}
 
@@ -950,11 +956,14 @@ namespace NewsFire
 		{
 			_oManagerThreads.StopThreadsPoster();
 
-			buttonPosterStopUpload.Enabled = true;
-			buttonPosterPauseUpload.Enabled = false;
-			buttonPosterPlayUpload.Enabled = true;
-			comboBoxPosterNbConnections.Enabled = true;
-			comboBoxPosterServer.Enabled = true;
+			BeginInvoke((MethodInvoker)delegate
+			{
+				buttonPosterStopUpload.Enabled = true;
+				buttonPosterPauseUpload.Enabled = false;
+				buttonPosterPlayUpload.Enabled = true;
+				comboBoxPosterNbConnections.Enabled = true;
+				comboBoxPosterServer.Enabled = true;
+			});
 		}
 
 		//========================================================================================================================
@@ -989,13 +998,17 @@ namespace NewsFire
 			RemovePostDirectories();
 			
 			_oPosterManager.SetCPostFiles(new CPostFiles());
-			RefreshPostList();
+			// The list and the buttons are rebuilt on the UI thread.
+			BeginInvoke((MethodInvoker)delegate
+			{
+				RefreshPostList();
 
-			buttonPosterStopUpload.Enabled = true;
-			buttonPosterPauseUpload.Enabled = false;
-			buttonPosterPlayUpload.Enabled = true;
-			comboBoxPosterNbConnections.Enabled = true;
-			comboBoxPosterServer.Enabled = true;
+				buttonPosterStopUpload.Enabled = true;
+				buttonPosterPauseUpload.Enabled = false;
+				buttonPosterPlayUpload.Enabled = true;
+				comboBoxPosterNbConnections.Enabled = true;
+				comboBoxPosterServer.Enabled = true;
+			});
 		}
 
 		//========================================================================================================================
