@@ -267,19 +267,19 @@ namespace NewsFire
 
         /// <summary>
         /// Runs on a worker thread started by the search and paging buttons. It reads the text,
-        /// check and combo controls, fills the result list, and always re-enables the search button
-        /// before it leaves, on both the error path and the success path.
+        /// check and combo controls, fills the result list through the UI thread, and always
+        /// re-enables the search button before it leaves, on both the error path and the success
+        /// path.
         /// </summary>
         private void ThreadNzbSearch()
         {
-            this.Cursor = Cursors.WaitCursor;
+            Invoke((MethodInvoker)delegate { this.Cursor = Cursors.WaitCursor; });
 
             bool bIsNextpossible = false;
             ArrayList alResults = null;
 
             // A new thread does not inherit the UI culture here, so the configured language is
-            // applied again and a local ResourceManager is used for the messages shown from this
-            // thread.
+            // applied again and a local ResourceManager is used for the messages of this search.
             Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(CCyveTiaConfigurationDB.getInstance().Language);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(CCyveTiaConfigurationDB.getInstance().Language);
             ResourceManager resourceManager = new ResourceManager("NewsFire.String", Assembly.GetExecutingAssembly());
@@ -304,11 +304,14 @@ namespace NewsFire
                 eGroupType = ANzbSearch.E_GroupType.OTHER;
             }
 
-            listViewSearch.Items.Clear();
-            labelSearchPageNumber.Text = "";
-            labelSearchNbResults.Text = "";
-            buttonSearchPagePrev.Enabled = buttonSearchPageNext.Enabled = false;
-            splitButtonDownloadNzb.Enabled = false;
+            Invoke((MethodInvoker)delegate
+            {
+                listViewSearch.Items.Clear();
+                labelSearchPageNumber.Text = "";
+                labelSearchNbResults.Text = "";
+                buttonSearchPagePrev.Enabled = buttonSearchPageNext.Enabled = false;
+                splitButtonDownloadNzb.Enabled = false;
+            });
             if (checkBoxSearchEnableAdvancedSearch.Checked)
             {
                 // Advanced search uses an empty mode for subject or filename and "n" for body plus
@@ -321,131 +324,134 @@ namespace NewsFire
                 alResults = _oBinSearch.getResults(strWordsToSearch, eAdvAge, eNbResults, eGroupType, _iSearchPageNumber, ref bIsNextpossible, ref eError);
             }
 
-            if (eError != ANzbSearch.E_Error.NO_ERROR)
+            Invoke((MethodInvoker)delegate
             {
-                _bIsSearchKo = true;
-                switch (eError)
+                if (eError != ANzbSearch.E_Error.NO_ERROR)
                 {
-                    case ANzbSearch.E_Error.NO_RESULT:
-                        MessageBox.Show(resourceManager.GetString("ErrorSearchNoResult"), resourceManager.GetString("Information"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case ANzbSearch.E_Error.TAG_EXCEPTION:
-                        MessageBox.Show(resourceManager.GetString("ErrorSearchTagException"), resourceManager.GetString("Information"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
-                    case ANzbSearch.E_Error.EXCEPTION:
-                        MessageBox.Show(_oBinSearch.LastError, resourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        break;
+                    _bIsSearchKo = true;
+                    switch (eError)
+                    {
+                        case ANzbSearch.E_Error.NO_RESULT:
+                            MessageBox.Show(resourceManager.GetString("ErrorSearchNoResult"), resourceManager.GetString("Information"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            break;
+                        case ANzbSearch.E_Error.TAG_EXCEPTION:
+                            MessageBox.Show(resourceManager.GetString("ErrorSearchTagException"), resourceManager.GetString("Information"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            break;
+                        case ANzbSearch.E_Error.EXCEPTION:
+                            MessageBox.Show(_oBinSearch.LastError, resourceManager.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            break;
+                    }
+                    buttonSearchSearch.Enabled = true;
+
+                    this.Cursor = Cursors.Default;
+                    return;
                 }
+
+                // Results are appended inside BeginUpdate/EndUpdate so the list repaints once rather
+                // than once per row.
+                if (alResults.Count >= 1)
+                {
+                    listViewSearch.BeginUpdate();
+                    for (int iIndex = 0; iIndex < alResults.Count; iIndex++)
+                    {
+                        CResult oResult = (CResult)alResults[iIndex];
+                        Color partsColor = Color.Black;
+                        // A red font tag in the details marks a post with missing parts. The tag is
+                        // removed here so the later size and parts parsing sees plain text, and the
+                        // whole row is drawn in red.
+                        if (oResult.strDetails.Contains("<font color='red'>"))
+                        {
+                            partsColor = Color.Red;
+                            oResult.strDetails = oResult.strDetails.Replace("<font color='red'>", "");
+                            oResult.strDetails = oResult.strDetails.Replace("</font>", "");
+                        }
+                        else if (oResult.strDetails.ToUpper().Contains("PARTS AVAILABLE"))
+                        {
+                            partsColor = Color.Green;
+                        }
+
+                        // "?" is kept whenever the details are "?", contain no comma, or lack the
+                        // expected label, so each column always receives some text.
+                        string strDetails = "?";
+                        string strInfos = "?";
+                        if (!oResult.strDetails.Trim().Equals("?"))
+                        {
+                            if (oResult.strDetails.Trim().Contains(","))
+                            {
+                                if (oResult.strDetails.Trim().ToUpper().Contains("SIZE:"))
+                                {
+                                    // The size text is assumed to start with "SIZE:" plus one
+                                    // separator character and to end at the first comma; e.g. "Size:
+                                    // 1.2 GB, Parts available: 10 / 10" yields "1.2 GB". If the comma
+                                    // came before the size label, the computed length would be
+                                    // negative and Substring would throw.
+                                    strDetails = oResult.strDetails.Substring("SIZE:".Length + 1, oResult.strDetails.IndexOf(',') - ("SIZE:".Length + 1));
+                                }
+                                if (oResult.strDetails.Trim().ToUpper().Contains("PARTS AVAILABLE:"))
+                                {
+                                    // Takes everything after "PARTS AVAILABLE" and the single
+                                    // character that follows it, so "Parts available: 10 / 10" gives "
+                                    // 10 / 10". The match ignores case, but the cut is made on the
+                                    // original string.
+                                    strInfos = oResult.strDetails.Substring(oResult.strDetails.ToUpper().IndexOf("PARTS AVAILABLE") + "PARTS AVAILABLE".Length + 1);
+                                }
+                            }
+                        }
+
+                        ListViewItem listViewItem = new ListViewItem();
+                        ListViewItem.ListViewSubItem listViewSubItemDetails = new ListViewItem.ListViewSubItem();
+                        ListViewItem.ListViewSubItem listViewSubItemAge = new ListViewItem.ListViewSubItem();
+                        ListViewItem.ListViewSubItem listViewSubItemGroups = new ListViewItem.ListViewSubItem();
+                        ListViewItem.ListViewSubItem listViewSubItemInfos = new ListViewItem.ListViewSubItem();
+                        ListViewItem.ListViewSubItem listViewSubItemPoster = new ListViewItem.ListViewSubItem();
+
+                        listViewItem.Text = oResult.strSubject;
+                        listViewItem.ForeColor = partsColor;
+                        listViewSubItemDetails.Text = strDetails;
+                        listViewSubItemDetails.ForeColor = partsColor;
+                        listViewSubItemAge.Text = oResult.strAge;
+                        listViewSubItemAge.ForeColor = partsColor;
+                        listViewSubItemGroups.Text = oResult.strGroups;
+                        listViewSubItemGroups.ForeColor = partsColor;
+                        listViewSubItemInfos.Text = strInfos;
+                        listViewSubItemInfos.ForeColor = partsColor;
+                        listViewSubItemPoster.Text = oResult.strPoster;
+                        listViewSubItemPoster.ForeColor = partsColor;
+                        // The full CResult is stored in Tag. ThreadNzbDownload passes it to
+                        // getPostString, and the column sorters may read it as well.
+                        listViewItem.Tag = oResult;
+                        listViewItem.SubItems.Add(listViewSubItemDetails);
+                        listViewItem.SubItems.Add(listViewSubItemAge);
+                        listViewItem.SubItems.Add(listViewSubItemGroups);
+                        listViewItem.SubItems.Add(listViewSubItemInfos);
+                        listViewItem.SubItems.Add(listViewSubItemPoster);
+
+                        listViewSearch.Items.Add(listViewItem);
+                    }
+                    listViewSearch.EndUpdate();
+                }
+
+                labelSearchNbResults.Text = resourceManager.GetString("SearchNbResults") + alResults.Count;
+                if (alResults.Count > 0)
+                {
+                    labelSearchPageNumber.Text = _iSearchPageNumber.ToString();
+                }
+                else
+                {
+                    labelSearchPageNumber.Text = "";
+                }
+                // The page label changes width with its text ("1" versus "12"), so the next button is
+                // moved to stay 13 pixels to its right.
+                buttonSearchPageNext.Left = labelSearchPageNumber.Left + labelSearchPageNumber.Width + 13;
+
+                // Previous is available only after page 1. Next depends only on what the search
+                // reports.
+                buttonSearchPagePrev.Enabled = _iSearchPageNumber == 1 ? false : true;
+                buttonSearchPageNext.Enabled = bIsNextpossible;
                 buttonSearchSearch.Enabled = true;
 
                 this.Cursor = Cursors.Default;
-                return;
-            }
-
-            // Results are appended inside BeginUpdate/EndUpdate so the list repaints once rather
-            // than once per row.
-            if (alResults.Count >= 1)
-            {
-                listViewSearch.BeginUpdate();
-                for (int iIndex = 0; iIndex < alResults.Count; iIndex++)
-                {
-                    CResult oResult = (CResult)alResults[iIndex];
-                    Color partsColor = Color.Black;
-                    // A red font tag in the details marks a post with missing parts. The tag is
-                    // removed here so the later size and parts parsing sees plain text, and the
-                    // whole row is drawn in red.
-                    if (oResult.strDetails.Contains("<font color='red'>"))
-                    {
-                        partsColor = Color.Red;
-                        oResult.strDetails = oResult.strDetails.Replace("<font color='red'>", "");
-                        oResult.strDetails = oResult.strDetails.Replace("</font>", "");
-                    }
-                    else if (oResult.strDetails.ToUpper().Contains("PARTS AVAILABLE"))
-                    {
-                        partsColor = Color.Green;
-                    }
-
-                    // "?" is kept whenever the details are "?", contain no comma, or lack the
-                    // expected label, so each column always receives some text.
-                    string strDetails = "?";
-                    string strInfos = "?";
-                    if (!oResult.strDetails.Trim().Equals("?"))
-                    {
-                        if (oResult.strDetails.Trim().Contains(","))
-                        {
-                            if (oResult.strDetails.Trim().ToUpper().Contains("SIZE:"))
-                            {
-                                // The size text is assumed to start with "SIZE:" plus one
-                                // separator character and to end at the first comma; e.g. "Size:
-                                // 1.2 GB, Parts available: 10 / 10" yields "1.2 GB". If the comma
-                                // came before the size label, the computed length would be
-                                // negative and Substring would throw.
-                                strDetails = oResult.strDetails.Substring("SIZE:".Length + 1, oResult.strDetails.IndexOf(',') - ("SIZE:".Length + 1));
-                            }
-                            if (oResult.strDetails.Trim().ToUpper().Contains("PARTS AVAILABLE:"))
-                            {
-                                // Takes everything after "PARTS AVAILABLE" and the single
-                                // character that follows it, so "Parts available: 10 / 10" gives "
-                                // 10 / 10". The match ignores case, but the cut is made on the
-                                // original string.
-                                strInfos = oResult.strDetails.Substring(oResult.strDetails.ToUpper().IndexOf("PARTS AVAILABLE") + "PARTS AVAILABLE".Length + 1);
-                            }
-                        }
-                    }
-
-                    ListViewItem listViewItem = new ListViewItem();
-                    ListViewItem.ListViewSubItem listViewSubItemDetails = new ListViewItem.ListViewSubItem();
-                    ListViewItem.ListViewSubItem listViewSubItemAge = new ListViewItem.ListViewSubItem();
-                    ListViewItem.ListViewSubItem listViewSubItemGroups = new ListViewItem.ListViewSubItem();
-                    ListViewItem.ListViewSubItem listViewSubItemInfos = new ListViewItem.ListViewSubItem();
-                    ListViewItem.ListViewSubItem listViewSubItemPoster = new ListViewItem.ListViewSubItem();
-
-                    listViewItem.Text = oResult.strSubject;
-                    listViewItem.ForeColor = partsColor;
-                    listViewSubItemDetails.Text = strDetails;
-                    listViewSubItemDetails.ForeColor = partsColor;
-                    listViewSubItemAge.Text = oResult.strAge;
-                    listViewSubItemAge.ForeColor = partsColor;
-                    listViewSubItemGroups.Text = oResult.strGroups;
-                    listViewSubItemGroups.ForeColor = partsColor;
-                    listViewSubItemInfos.Text = strInfos;
-                    listViewSubItemInfos.ForeColor = partsColor;
-                    listViewSubItemPoster.Text = oResult.strPoster;
-                    listViewSubItemPoster.ForeColor = partsColor;
-                    // The full CResult is stored in Tag. ThreadNzbDownload passes it to
-                    // getPostString, and the column sorters may read it as well.
-                    listViewItem.Tag = oResult;
-                    listViewItem.SubItems.Add(listViewSubItemDetails);
-                    listViewItem.SubItems.Add(listViewSubItemAge);
-                    listViewItem.SubItems.Add(listViewSubItemGroups);
-                    listViewItem.SubItems.Add(listViewSubItemInfos);
-                    listViewItem.SubItems.Add(listViewSubItemPoster);
-
-                    listViewSearch.Items.Add(listViewItem);
-                }
-                listViewSearch.EndUpdate();
-            }
-
-            labelSearchNbResults.Text = resourceManager.GetString("SearchNbResults") + alResults.Count;
-            if (alResults.Count > 0)
-            {
-                labelSearchPageNumber.Text = _iSearchPageNumber.ToString();
-            }
-            else
-            {
-                labelSearchPageNumber.Text = "";
-            }
-            // The page label changes width with its text ("1" versus "12"), so the next button is
-            // moved to stay 13 pixels to its right.
-            buttonSearchPageNext.Left = labelSearchPageNumber.Left + labelSearchPageNumber.Width + 13;
-
-            // Previous is available only after page 1. Next depends only on what the search
-            // reports.
-            buttonSearchPagePrev.Enabled = _iSearchPageNumber == 1 ? false : true;
-            buttonSearchPageNext.Enabled = bIsNextpossible;
-            buttonSearchSearch.Enabled = true;
-
-            this.Cursor = Cursors.Default;
+            });
         }
 
         private void buttonSearchPagePrev_Click(object sender, EventArgs e)
